@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using Agilent.B1500.GuiModels.Composition;
+
+namespace Agilent.B1500.Test.Creation.ApplicationTest
+{
+	#region [ITypicalValueEditorCollectionUI]
+	/// <summary>
+	/// コレクションのインタフェースです.
+	/// </summary>
+	public interface ITypicalValueEditorCollectionUI : IParamEditorCollectionUI
+	{
+		#region プロパティ
+		/// <summary>
+		/// 指定した位置にあるパラメータが取得されます。
+		/// </summary>
+		ITypicalValueEditorUI this[int index]{get;}
+		#endregion
+	}
+	#endregion
+}
