@@ -251,7 +251,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		/// <summary>
 		/// ƒGƒfƒBƒ^ƒRƒŒƒNƒVƒ‡ƒ“Žæ“¾
 		/// </summary>
-		private ControlCollection GetEditorCollection()
+		private Control.ControlCollection GetEditorCollection()
 		{
 			return this.basepanel.Controls;
 		}

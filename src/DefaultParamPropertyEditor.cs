@@ -13,7 +13,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
     /// <summary>Default parameter property editor.</summary>
     public class DefaultParamPropertyEditor
         : ParamPropertyEditor
-        , IParamPropertyEditorUIEvent, IParamPropertyEditorUIManipulator {
+        , IParamPropertyEditorUIEvent, IParamPropertyEditorUIManipulator, IParamPropertyEditorUI {
         #region Event Declaration
         ParamEditEventHandler item_ClickedHandler;
 

@@ -26,7 +26,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// Raised when a bitmap file should be loaded; the pane only raises it, the handler does
 		/// the file work.
 		/// </summary>
-		event FileOp.EventHandler BitmapLoadRequested;
+		event GuiModels.Applications.FileOp.EventHandler BitmapLoadRequested;
         event EventHandler DesignStartRequested;
         event EventHandler CopyItem;
         event EventHandler PasteItem;

@@ -35,7 +35,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// <summary>
 		/// アイコンファイルの読み込みを要求するイベントです.
 		/// </summary>
-		event FileOp.EventHandler IconLoadRequested;
+		event GuiModels.Applications.FileOp.EventHandler IconLoadRequested;
 
 		/// <summary>
 		/// Editメニューの変更が要求されるときに発生するイベントです。

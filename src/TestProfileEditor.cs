@@ -16,7 +16,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 	/// <summary>
 	/// An user interface editor for measurement/analysis properties.
 	/// </summary>
-	public class TestProfileEditor : ParamEditor, ITestProfileEditorUI
+	public class TestProfileEditor : ParamEditor, ITestProfileEditorUI, IEditMenu
   {
     private event EventHandler onTestNameChanged;
     public event EventHandler TestNameChanged

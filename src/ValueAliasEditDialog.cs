@@ -13,7 +13,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 	/// Lists one ValueAliasEditor per symbol inside basepanel; it is also its own editor
 	/// collection, as Values returns this.
 	/// </summary>
-	public class ValueAliasEditDialog: ParamCollectionEditDialog, IValueAliasEditCoordinatorUI, IItemizing, IMessaging {
+	public class ValueAliasEditDialog: ParamCollectionEditDialog, IValueAliasEditCoordinatorUI, IValueAliasEditorCollectionUI, IItemizing, IMessaging {
 		public ValueAliasEditDialog() {
 			InitializeComponent();
 

@@ -13,7 +13,7 @@ using Agilent.B1500.GuiModels.Composition;
 namespace Agilent.B1500.Test.Creation.ApplicationTest
 {
 	// Dialog class specialized for VectorAlias objects
-	public class VectorAliasEditDialog : ParamCollectionEditDialog, IVectorAliasEditCoordinatorUI
+	public class VectorAliasEditDialog : ParamCollectionEditDialog, IVectorAliasEditCoordinatorUI, IVectorAliasEditorCollectionUI
 	{
 		/// <summary>
 		/// Public handlers are forwarded to the private event below, which stores them in dh.

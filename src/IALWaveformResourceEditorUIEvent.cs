@@ -1,0 +1,11 @@
+using Agilent.B1500.GuiModels.Composition;
+
+namespace Agilent.B1500.Test.Creation.ApplicationTest
+{
+	/// <summary>
+	/// Events of one output channel row; it adds nothing to the row events.
+	/// </summary>
+	public interface IALWaveformResourceEditorUIEvent : IParamEditorUIEvent
+	{
+	}
+}

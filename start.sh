@@ -1,0 +1,6 @@
+#!/usr/bin/env bash
+# Builds and starts the example host program (needs a display; under Xvfb: xvfb-run -a bash start.sh).
+set -e
+cd "$(dirname "$0")"
+dotnet build example/Example.csproj -nologo -v q
+MONO_IOMAP=all exec mono bin/ApplicationTestExample.exe
