@@ -19,7 +19,7 @@ namespace Agilent.B1500.GuiModels.Composition
 	}
 
 	/// <summary>Ordered list of proxies kept parallel to a list of rows. It never disposes the proxies.</summary>
-	public class ParamProxyCollection : IEnumerable
+	public class ParamProxyCollection
 	{
 		private readonly ArrayList items = new ArrayList();
 
@@ -58,19 +58,9 @@ namespace Agilent.B1500.GuiModels.Composition
 			items.Insert(destinationIndex, item);
 		}
 
-		public int IndexOf(ParamProxy proxy)
-		{
-			return items.IndexOf(proxy);
-		}
-
 		public void Clear()
 		{
 			items.Clear();
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return items.GetEnumerator();
 		}
 	}
 }

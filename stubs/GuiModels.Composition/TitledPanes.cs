@@ -27,6 +27,13 @@ namespace Agilent.B1500.GuiModels.Composition
 			Controls.Add(label_Caption);
 			ResumeLayout(false);
 		}
+
+		/// <summary>Docks caption and basepanel even when the pane is added to a window that is already shown.</summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			PerformLayout();
+		}
 	}
 
 	/// <summary>

@@ -150,9 +150,12 @@ namespace Agilent.B1500.GuiModels
 			SelectAll();
 		}
 
+		/// <summary>Deletes the selection, or the character after the caret (the Delete key reaches the field through the menu).</summary>
 		public void Delete()
 		{
-			if (Editable && SelectionLength > 0) SelectedText = string.Empty;
+			if (!Editable) return;
+			if (SelectionLength == 0 && SelectionStart < Text.Length) Select(SelectionStart, 1);
+			SelectedText = string.Empty;
 		}
 
 		public void DeleteAll()

@@ -91,7 +91,7 @@ namespace Agilent.B1500.GuiModels
 
 	/// <summary>
 	/// Form whose field edits are not lost: the focused field is committed before the form closes and before a
-	/// menu of the form is opened or one of its shortcut keys runs.
+	/// menu of the form is opened or one of its shortcut keys (other than the text editing ones) runs.
 	/// </summary>
 	public class AutoForm : Form
 	{
@@ -128,9 +128,12 @@ namespace Agilent.B1500.GuiModels
 			CommitActiveField();
 		}
 
+		/// <summary>Shortcuts of the text editing commands, which act on the field itself.</summary>
+		private static readonly Keys[] editingKeys = { Keys.Control | Keys.X, Keys.Control | Keys.C, Keys.Control | Keys.V, Keys.Control | Keys.A, Keys.Control | Keys.Z };
+
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			if ((keyData & (Keys.Control | Keys.Alt)) != 0 && IsMenuShortcut(Controls, keyData))
+			if ((keyData & (Keys.Control | Keys.Alt)) != 0 && Array.IndexOf(editingKeys, keyData) < 0 && IsMenuShortcut(Controls, keyData))
 				CommitActiveField();
 			return base.ProcessCmdKey(ref msg, keyData);
 		}

@@ -118,9 +118,12 @@ namespace Agilent.B1500.GuiModels
 			SelectAll();
 		}
 
+		/// <summary>Deletes the selection, or the character after the caret (the Delete key reaches the field through the menu).</summary>
 		public void Delete()
 		{
-			if (!ReadOnly && SelectionLength > 0) SelectedText = string.Empty;
+			if (ReadOnly) return;
+			if (SelectionLength == 0 && SelectionStart < TextLength) Select(SelectionStart, 1);
+			SelectedText = string.Empty;
 		}
 
 		public void DeleteAll()
@@ -267,18 +270,18 @@ namespace Agilent.B1500.GuiModels
 	public class TextBoxNumericField : TextBoxFieldBase
 	{
 		private readonly NumericFieldCoordinator coordinator;
-		private readonly Button keypadButton;
+		private readonly Label keypadButton;
 		private bool toggledKeypadButton;
 
 		public TextBoxNumericField()
 		{
 			coordinator = new NumericFieldCoordinator(this);
-			keypadButton = new Button();
+			keypadButton = new Label();
 			keypadButton.Text = "#";
-			keypadButton.Dock = DockStyle.Right;
-			keypadButton.Width = 18;
-			keypadButton.TabStop = false;
-			keypadButton.Cursor = Cursors.Default;
+			keypadButton.TextAlign = ContentAlignment.MiddleCenter;
+			keypadButton.BorderStyle = BorderStyle.FixedSingle;
+			keypadButton.BackColor = SystemColors.Control;
+			keypadButton.Cursor = Cursors.Hand;
 			keypadButton.Visible = false;
 			keypadButton.Click += delegate { ShowKeypad(); };
 			Controls.Add(keypadButton);
@@ -308,6 +311,19 @@ namespace Agilent.B1500.GuiModels
 		internal void UpdateKeypadButton()
 		{
 			keypadButton.Visible = toggledKeypadButton && coordinator.Keypad != null;
+			PlaceKeypadButton();
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			PlaceKeypadButton();
+		}
+
+		private void PlaceKeypadButton()
+		{
+			Size client = ClientSize;
+			keypadButton.Bounds = new Rectangle(Math.Max(0, client.Width - 18), 0, 18, client.Height);
 		}
 
 		private bool CanUseKeypad

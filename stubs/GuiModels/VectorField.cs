@@ -24,18 +24,24 @@ namespace Agilent.B1500.GuiModels
 		public TextBoxVectorField()
 		{
 			textBox = new TextBox();
-			textBox.Dock = DockStyle.Fill;
 			textBox.ContextMenuStrip = new ContextMenuStrip();
 			textBox.ContextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(menu_Opening);
 			gridButton = new Button();
 			gridButton.Text = "...";
-			gridButton.Dock = DockStyle.Right;
-			gridButton.Width = 24;
 			gridButton.TabStop = false;
 			gridButton.Click += new EventHandler(gridButton_Click);
 			Controls.Add(textBox);
 			Controls.Add(gridButton);
 			coordinator = new VectorFieldCoordinator(this);
+		}
+
+		/// <summary>The text box takes the width left of the button; both are as high as the text box.</summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			int buttonWidth = Math.Min(24, Width);
+			textBox.SetBounds(0, 0, Width - buttonWidth, 0, BoundsSpecified.X | BoundsSpecified.Y | BoundsSpecified.Width);
+			gridButton.SetBounds(Width - buttonWidth, 0, buttonWidth, Math.Max(textBox.Height, Math.Min(Height, 24)));
 		}
 
 		public VectorFieldCoordinator Coordinator
@@ -189,9 +195,12 @@ namespace Agilent.B1500.GuiModels
 			textBox.SelectAll();
 		}
 
+		/// <summary>Deletes the selection, or the character after the caret (the Delete key reaches the field through the menu).</summary>
 		public void Delete()
 		{
-			if (!textBox.ReadOnly && textBox.SelectionLength > 0) textBox.SelectedText = string.Empty;
+			if (textBox.ReadOnly) return;
+			if (textBox.SelectionLength == 0 && textBox.SelectionStart < textBox.TextLength) textBox.Select(textBox.SelectionStart, 1);
+			textBox.SelectedText = string.Empty;
 		}
 
 		public void DeleteAll()
@@ -251,13 +260,13 @@ namespace Agilent.B1500.GuiModels
 			ShowInTaskbar = false;
 			MinimizeBox = false;
 			MaximizeBox = false;
-			StartPosition = FormStartPosition.CenterParent;
+			StartPosition = FormStartPosition.Manual;
 			Font = new Font("Tahoma", 9F);
 			ClientSize = new Size(360, 360);
 
 			Panel top = new Panel();
+			top.Size = new Size(360, 34);
 			top.Dock = DockStyle.Top;
-			top.Height = 34;
 			rowCount = AddCount(top, "Rows:", 6, proxy.GetDimension1Range());
 			columnCount = AddCount(top, "Columns:", 130, proxy.GetDimension2Range());
 			Label unit = new Label();
@@ -266,8 +275,8 @@ namespace Agilent.B1500.GuiModels
 			top.Controls.Add(unit);
 
 			Panel bottom = new Panel();
+			bottom.Size = new Size(360, 38);
 			bottom.Dock = DockStyle.Bottom;
-			bottom.Height = 38;
 			Button ok = new Button();
 			ok.Text = "OK";
 			ok.Anchor = AnchorStyles.Top | AnchorStyles.Right;
@@ -314,6 +323,16 @@ namespace Agilent.B1500.GuiModels
 			rowCount.ValueChanged += new EventHandler(count_ValueChanged);
 			columnCount.ValueChanged += new EventHandler(count_ValueChanged);
 			rowCount.Enabled = columnCount.Enabled = editable;
+		}
+
+		/// <summary>Centred on the owner, kept on the screen.</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			Rectangle basis = Owner != null ? Owner.Bounds : Screen.FromControl(this).WorkingArea;
+			Rectangle area = Screen.FromRectangle(basis).WorkingArea;
+			int left = basis.Left + (basis.Width - Width) / 2, top = basis.Top + (basis.Height - Height) / 2;
+			Location = new Point(Math.Max(area.Left, Math.Min(left, area.Right - Width)), Math.Max(area.Top, Math.Min(top, area.Bottom - Height)));
+			base.OnLoad(e);
 		}
 
 		/// <summary>The edited table, set when the dialog is closed with OK.</summary>
