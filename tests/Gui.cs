@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Agilent.B1500.GuiModels;
 using Agilent.B1500.Test.Creation.ApplicationTest;
 using Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface;
 using HostStandIns;
@@ -14,10 +16,12 @@ namespace ApplicationTest.Tests
 		public readonly ApplicationTestSetupFixture Fixture = new ApplicationTestSetupFixture("I-V", "C-V");
 		public readonly ApplicationTestCreationCoordinator Coordinator;
 		public readonly Form Host = new Form();
+		public readonly Messages Messages = new Messages();
 
 		public Gui()
 		{
 			Coordinator = new ApplicationTestCreationCoordinator(Fixture, null, null, null, new ParameterUIProvider(), new Size(640, 400));
+			Coordinator.SetMessenger(Messages);
 			Host.Show();
 		}
 
@@ -40,9 +44,43 @@ namespace ApplicationTest.Tests
 		{
 			field.Focus();
 			field.Text = text;
-			field.Focus();
 			field.Parent.SelectNextControl(field, true, true, true, true);
 			Application.DoEvents();
+		}
+
+		/// <summary>Runs the action on the next modal form of type T once it is shown (dialogs, message boxes).</summary>
+		public static void WhenShown<T>(Action<T> action) where T : Form
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && f.Modal);
+				if (form == null) return;
+				timer.Dispose();
+				action(form);
+			};
+			timer.Start();
+		}
+
+		/// <summary>Answers the next message box by clicking its button with the given text.</summary>
+		public static List<string> Answer(string buttonText)
+		{
+			List<string> texts = new List<string>();
+			WhenShown<Form>(box =>
+			{
+				texts.AddRange(All(box).Where(c => c is Label).Select(c => c.Text));
+				All(box).OfType<Button>().First(b => b.Text.Replace("&", "") == buttonText).PerformClick();
+			});
+			return texts;
+		}
+
+		public static IEnumerable<Control> All(Control root)
+		{
+			foreach (Control child in root.Controls)
+			{
+				yield return child;
+				foreach (Control grandChild in All(child)) yield return grandChild;
+			}
 		}
 
 		public void Dispose()
@@ -50,5 +88,13 @@ namespace ApplicationTest.Tests
 			foreach (TestCreationForm window in Windows) window.Dispose();
 			Host.Dispose();
 		}
+	}
+
+	/// <summary>A messenger that records what the editor reports instead of showing it.</summary>
+	public sealed class Messages : IMessenger
+	{
+		public readonly List<string> Texts = new List<string>();
+		public void Notify(Exception e) { Texts.Add(e.Message); }
+		public void Notify(string message) { Texts.Add(message); }
 	}
 }

@@ -41,7 +41,7 @@ namespace Agilent.B1500.GuiModels
 			base.OnLayout(e);
 			int buttonWidth = Math.Min(24, Width);
 			textBox.SetBounds(0, 0, Width - buttonWidth, 0, BoundsSpecified.X | BoundsSpecified.Y | BoundsSpecified.Width);
-			gridButton.SetBounds(Width - buttonWidth, 0, buttonWidth, Math.Max(textBox.Height, Math.Min(Height, 24)));
+			gridButton.SetBounds(Width - buttonWidth, 0, buttonWidth, textBox.Height);
 		}
 
 		public VectorFieldCoordinator Coordinator
