@@ -56,11 +56,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		  this.areaOfInterestListView.Items.AddRange(listViewItems);
 		}
 		/// <summary>
-		/// A click on an item flips its check. A click on empty space hits no item and is ignored.
+		/// A click on an item's text flips its check; the check box flips itself. A click on empty space hits no item and is ignored.
 		/// </summary>
 		private void areaOfInterestListView_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
 			ListViewItem item = this.areaOfInterestListView.GetItemAt(e.X, e.Y);
-			if(item != null) {
+			if(item != null && this.areaOfInterestListView.HitTest(e.X, e.Y).Location != ListViewHitTestLocations.StateImage) {
 			  item.Checked = !item.Checked;
 			}
 		}

@@ -51,8 +51,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 	      throw new ArgumentNullException();
 	    }
 	    IconifiedListViewItem newItem = new IconifiedListViewItem(argDescriptor, argSelected);
-	    newItem.Icon = argIcon;
-	    return this.items.Add(newItem).Index;
+	    int index = this.items.Add(newItem).Index;
+	    newItem.Icon = argIcon;	// the Icon setter needs the owning ListView's ImageList
+	    return index;
 	  }
 	  //IItemSelectorItemCollection
 	  int IItemSelectorItemCollection.Add (

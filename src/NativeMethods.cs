@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace Agilent.B1500.Test.Creation.ApplicationTest
 {
 	/// <summary>
 	/// Native list view calls for the lock and read-only overlay badges. They exist only on
-	/// Windows; elsewhere (Mono on Linux) each call does nothing and returns zero.
+	/// Windows; elsewhere (Mono on Linux) the overlay is drawn into the item's own icon slot,
+	/// since every shown item has an image slot of its own.
 	/// </summary>
 	internal static class NativeMethods
 	{
@@ -15,6 +19,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		[DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
 		private static extern IntPtr NativeSendMessage(IntPtr hWnd, int msg, int wParam, ref LVITEM lParam);
 
+		private const int LVM_SETITEMSTATE = 0x102B;
+
+		// Off Windows: the image of each overlay number, per image list.
+		private static readonly Dictionary<IntPtr, Dictionary<int, int>> overlays = new Dictionary<IntPtr, Dictionary<int, int>>();
+
 		/// <summary>
 		/// Makes image iImage of the image list the overlay number iOverlay (1 to 15).
 		/// </summary>
@@ -22,20 +31,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		{
 			if (!IsWindows)
 			{
-				return 0;
+				if (!overlays.ContainsKey(himl)) overlays[himl] = new Dictionary<int, int>();
+				overlays[himl][iOverlay] = iImage;
+				return 1;
 			}
-			try
-			{
-				return NativeImageList_SetOverlayImage(himl, iImage, iOverlay);
-			}
-			catch (DllNotFoundException)
-			{
-				return 0;
-			}
-			catch (EntryPointNotFoundException)
-			{
-				return 0;
-			}
+			return NativeImageList_SetOverlayImage(himl, iImage, iOverlay);
 		}
 
 		/// <summary>
@@ -43,22 +43,35 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		internal static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, ref LVITEM lParam)
 		{
-			if (!IsWindows)
-			{
-				return IntPtr.Zero;
-			}
-			try
+			if (IsWindows)
 			{
 				return NativeSendMessage(hWnd, msg, wParam, ref lParam);
 			}
-			catch (DllNotFoundException)
+			ListView list = Control.FromHandle(hWnd) as ListView;
+			if (msg == LVM_SETITEMSTATE && (lParam.stateMask & 0x0F00) != 0 && list != null && wParam >= 0 && wParam < list.Items.Count)
 			{
-				return IntPtr.Zero;
+				int overlay = (int)((lParam.state & 0x0F00) >> 8);
+				Overlay(list.LargeImageList, list.Items[wParam].ImageIndex, overlay);
+				Overlay(list.SmallImageList, list.Items[wParam].ImageIndex, overlay);
+				list.Invalidate();
 			}
-			catch (EntryPointNotFoundException)
+			return IntPtr.Zero;
+		}
+
+		/// <summary>Draws overlay number <paramref name="overlay"/> (1 to 15) over the icon in slot <paramref name="slot"/>.</summary>
+		private static void Overlay(ImageList images, int slot, int overlay)
+		{
+			Dictionary<int, int> map;
+			int badge;
+			if (images == null || slot < 0 || slot >= images.Images.Count || !overlays.TryGetValue(images.Handle, out map) || !map.TryGetValue(overlay, out badge))
+				return;
+			Bitmap drawn = new Bitmap(images.ImageSize.Width, images.ImageSize.Height);
+			using (Graphics g = Graphics.FromImage(drawn))
 			{
-				return IntPtr.Zero;
+				g.DrawImage(images.Images[slot], 0, 0, drawn.Width, drawn.Height);
+				g.DrawImage(images.Images[badge], 0, 0, drawn.Width, drawn.Height);
 			}
+			images.Images[slot] = drawn;
 		}
 
 		private static bool IsWindows

@@ -64,6 +64,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// panelFrame
 			//
 			this.panelFrame.BorderStyle = BorderStyle.FixedSingle;
+			this.panelFrame.Size = new Size(220, 94);	// anchors are measured from this size
 			this.panelFrame.Controls.Add(this.labelDescription);
 			this.panelFrame.Controls.Add(this.buttonSelect);
 			this.panelFrame.Dock = DockStyle.Fill;
