@@ -7,10 +7,11 @@ dotnet build tests/Tests.csproj -nologo -v q
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
 export MONO_IOMAP=all APPTEST_PREFERENCE_FILE="$(mktemp -d)/preference.xml"
 set +e
-xvfb-run -a mono "$runner" bin/ApplicationTest.Tests.dll -noshadow -parallel none | tee /tmp/xunit-out.txt
+out=$(mktemp)
+xvfb-run -a mono "$runner" bin/ApplicationTest.Tests.dll -noshadow -parallel none | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
-line=$(grep -E 'Total: [0-9]+' /tmp/xunit-out.txt | tail -1)
+line=$(grep -E 'Total: [0-9]+' "$out" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
 echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
