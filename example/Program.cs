@@ -107,6 +107,9 @@ namespace ApplicationTestExample
 		[STAThread]
 		static void Main()
 		{
+			// The host's installation has these folders; the icon and background Browse dialogs start there.
+			foreach (string folder in new[] { "Icons", "Backgrounds" })
+				System.IO.Directory.CreateDirectory(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "Graphics", folder));
 			Application.EnableVisualStyles();
 			Application.Run(new MainWindow());
 		}

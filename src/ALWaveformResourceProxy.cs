@@ -74,8 +74,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
 		protected virtual void SetValue(string value)
 		{
-			// Any text is stored as a VoidResourceDescriptor; nothing is parsed or validated here.
-			this.Value = new VoidResourceDescriptor(value);
+			// Any text is stored as a VoidResourceDescriptor; a blank one clears the value, which Close refuses.
+			this.Value = string.IsNullOrWhiteSpace(value) ? null : new VoidResourceDescriptor(value);
 		}
 
 		/// <summary>

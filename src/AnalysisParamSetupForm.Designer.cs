@@ -62,7 +62,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       this.button_Close.Size = new System.Drawing.Size(86, 24);
       this.button_Close.TabIndex = 4;
       this.button_Close.Text = "Close";
-      this.button_Close.Click += new System.EventHandler(this.button_Close_Click);
       // 
       // AnalysisParamSetupForm
       // 

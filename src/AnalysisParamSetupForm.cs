@@ -19,14 +19,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       this.CompletingResult = new CancelEventArgs ( false );
     }
 
-    /// <summary>
-    /// Cancel is reset before each notice. A subscriber sets it to keep the dialog open, and
-    /// FormClosing reads it back.
-    /// </summary>
-    private void button_Close_Click(object sender, System.EventArgs e) {
-      this.CompletingResult.Cancel = false;
-      this.Completing ( this, this.CompletingResult ); // 終了処理の通知
-    }
     public IAnalysisParamSetupBaseUI VectorSetupUI {
       get { return this.vectorSetupUI; }
     }
@@ -38,10 +30,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
     private static void Fallback(object sender, CancelEventArgs args) {
     }
     /// <summary>
-    /// The Close button has DialogResult Cancel, so a click starts closing; this applies the
-    /// verdict stored during Completing.
+    /// The Close button has DialogResult Cancel, so a click starts closing. Completing is raised
+    /// here, not in the button's Click, which Mono raises after FormClosing. Cancel is reset
+    /// before each notice; a subscriber sets it to keep the dialog open.
     /// </summary>
     private void AnalysisParamSetupForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e) {
+      this.CompletingResult.Cancel = false;
+      this.Completing ( this, this.CompletingResult ); // 終了処理の通知
       e.Cancel = this.CompletingResult.Cancel;
     }
   }

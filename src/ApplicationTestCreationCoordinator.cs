@@ -58,8 +58,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		private ResourceManager										resources;
 		private EditorPreference									userPreference;
         /// <summary>
-        /// Only the most recently opened window and editor are held here, so a layout reset and the
-        /// closing size record always act on that last pair, whichever window raised the event.
+        /// The most recently opened window and editor.
         /// </summary>
         private TestCreationForm form;
         private ApplicationTestDefinitionEditor newEditor;
@@ -302,13 +301,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         }
 
         /// <summary>
-        /// Acts on the last opened window rather than the sender's window when two editors are
-        /// open.
+        /// Acts on the sender's window and its editor.
         /// </summary>
         private void ResetWindowLayout(object sender, EventArgs e)
         {
-            form.Size = new Size(DEFAULT_WIDTH, DEFAULT_HEIGHT);
-            newEditor.ResetWindowLayout(sender, e);
+            TestCreationForm window = (TestCreationForm)sender;
+            window.Size = new Size(DEFAULT_WIDTH, DEFAULT_HEIGHT);
+            foreach (ApplicationTestDefinitionEditor editor in editors)
+                if (editor.EditorUI.Equals(window.EditorUI)) editor.ResetWindowLayout(sender, e);
         }
 
         public void FixedLayout(bool modeFlag)
@@ -549,8 +549,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 UserPreference = new EditorPreference();
                 if (!UserPreference.PreferenceData.General.EditorMainWindow.EditorMainWindowFixedLayout)
                 {
-                    UserPreference.PreferenceData.General.EditorMainWindow.Size.Width = form.Size.Width;
-                    UserPreference.PreferenceData.General.EditorMainWindow.Size.Height = form.Size.Height;
+                    UserPreference.PreferenceData.General.EditorMainWindow.Size.Width = ((Form)sender).Size.Width;
+                    UserPreference.PreferenceData.General.EditorMainWindow.Size.Height = ((Form)sender).Size.Height;
                     UserPreference.Record();
                 }
             }

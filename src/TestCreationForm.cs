@@ -353,7 +353,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				// menus, on the UI thread.
 				if (close_enabled != enabled)
 				{
-					EnableMenuItem(GetSystemMenu(Handle, false), SC_CLOSE, enabled ? MF_ENABLED : MF_GREYED);
+					if (Environment.OSVersion.Platform == PlatformID.Win32NT) EnableMenuItem(GetSystemMenu(Handle, false), SC_CLOSE, enabled ? MF_ENABLED : MF_GREYED);
 					fileToolStripMenuItem.Enabled = enabled;
 					close_enabled = enabled;
 				}
@@ -694,9 +694,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		private void menuItem_ResetWindowLayout_Click(object sender, EventArgs e)
 		{
-			// Raised with the menu item as sender.
+			// Raised with this window as sender.
 			if (ResetWindowLayoutClick != null)
-				ResetWindowLayoutClick(sender, e);
+				ResetWindowLayoutClick(this, e);
 		}
 
 	    /// <summary>

@@ -470,7 +470,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		void uiPane_DesignStartRequested(object sender, EventArgs e)
 		{
-			using (var coordinator = new DesignCoordinator(this.serviceParams, this.parameterUIProvider)) {
+			using (var coordinator = new DesignCoordinator(this.serviceParams, this.parameterUIProvider, this.parameterPaneSize)) {
 				if (coordinator.Run()) {
 					foreach (IApplicationTestParamEditorUIManipulator editor in this.uiEditors) {
 						editor.AssertAlignmentChange();

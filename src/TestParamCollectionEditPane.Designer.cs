@@ -244,9 +244,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
         private static string GetDefaultBgPathName()
         {
-            return System.IO.Path.Combine(
-                System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location),
-                "..\\Graphics\\Backgrounds");
+            return System.IO.Path.GetFullPath(System.IO.Path.Combine(
+                System.IO.Path.GetDirectoryName((System.Reflection.Assembly.GetEntryAssembly() ?? System.Reflection.Assembly.GetExecutingAssembly()).Location),
+                System.IO.Path.Combine("..", "Graphics", "Backgrounds")));
         }
 
         private void ContextMenuStrip_Opening(object sender, System.ComponentModel.CancelEventArgs e)

@@ -340,7 +340,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 }
                 // Used only while the panel holds no editors; once any editor exists, its own
                 // field locations are returned instead.
-                return new FieldLocations(23, 87, 151, 215, 311, 375, 439, 503, 567);
+                return new FieldLocations(23, 127, 215, 385, 675, 713, 773, 833, 896);
             }
         }
 

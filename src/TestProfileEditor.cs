@@ -170,13 +170,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
     }
 
     /// <summary>
-    /// Resolves a Graphics\Icons folder beside the entry assembly's folder. With the program in
+    /// Resolves a Graphics\Icons folder beside the entry assembly's folder (this library's when a host
+    /// has no entry assembly). With the program in
     /// C:\App\bin this yields C:\App\bin\..\Graphics\Icons, which is C:\App\Graphics\Icons.
     /// Path.Combine does not collapse the "..".
     /// </summary>
     private static string GetDefalutIconPathName()
     {
-      Assembly currentAssembly = Assembly.GetEntryAssembly();
+      Assembly currentAssembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 
       return Path.Combine(
         Path.GetDirectoryName(currentAssembly.Location),

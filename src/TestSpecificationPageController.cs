@@ -49,6 +49,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			UI.ParamPropertyPane.NumericPropertyUI.DigitsChanged += new EventHandler(NumPropertyUI_DigitsChanged);
 			UI.ParamPropertyPane.NumericPropertyUI.ResolutionChanged += new EventHandler(NumPropertyUI_ResolutionChanged);
 			UI.ParamPropertyPane.NumericPropertyUI.UnitChanged += new EventHandler(NumPropertyUI_UnitChanged);
+			UI.ParamPropertyPane.VectorPropertyUI.DigitsChanged += new EventHandler(vectorEditor_SymbolsEditorClosed);
+			UI.ParamPropertyPane.VectorPropertyUI.ResolutionChanged += new EventHandler(vectorEditor_SymbolsEditorClosed);
+			UI.ParamPropertyPane.VectorPropertyUI.UnitChanged += new EventHandler(vectorEditor_SymbolsEditorClosed);
 		}
 
 		/// <summary>
@@ -109,6 +112,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		/// editor, and it is forwarded as a value change.
 		/// </summary>
 		void AssignPropertyEditor(ParamPropertyProxy proxy) {
+			// The providers hand back the same controllers, so the outgoing one drops its handler first.
+			if(currentPropertyController is NumericParamPropertyEditController) ((NumericParamPropertyEditController)currentPropertyController).SymbolsEditorClosed -= new EventHandler(numericEditor_SymbolsEditorClosed);
+			else if(currentPropertyController is VectorParamPropertyEditController) ((VectorParamPropertyEditController)currentPropertyController).SymbolsEditorClosed -= new EventHandler(vectorEditor_SymbolsEditorClosed);
 			currentPropertyController = propertyProviders.CreateEditor(proxy);
 			currentPropertyController.SetItemizer(itemizer);
 			currentPropertyController.SetMessenger(messenger);

@@ -55,7 +55,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		public ValueFieldProviderSet(IObjectGuiMediatorProvider[] argPluginValueFieldProviders)
 		{
 			List.Clear();
-			this.pluginValueFieldProviders = argPluginValueFieldProviders;
+			this.pluginValueFieldProviders = argPluginValueFieldProviders ?? new IObjectGuiMediatorProvider[0];
 			this.pluginValueFieldCache = new Hashtable();
 		}
 

@@ -83,6 +83,13 @@ namespace ApplicationTest.Tests
 			}
 		}
 
+		/// <summary>The item of the window's menu bar with the given name (e.g. "saveToolStripMenuItem", "menuEdit_Cut").</summary>
+		public static ToolStripMenuItem MenuItem(Form window, string name)
+		{
+			IEnumerable<ToolStripMenuItem> menus = window.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>();
+			return menus.SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Name == name);
+		}
+
 		public void Dispose()
 		{
 			foreach (TestCreationForm window in Windows) window.Dispose();

@@ -148,5 +148,39 @@ namespace Agilent.B1500.GuiModels.Composition
 			args.Direction = ParamEditorDirection.Down;
 			OnSortItem(args);
 		}
+
+		private bool answered;
+		private bool answeredCancel;
+
+		/// <summary>
+		/// A click on a Close button that has a DialogResult and also calls Close() asks the closing handlers once on Windows,
+		/// but twice on Mono (for the DialogResult and for Close()), which would report a refusal twice. The first answer
+		/// stands until the click has been handled, or until the dialog is shown again.
+		/// </summary>
+		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+		{
+			if (answered) e.Cancel = answeredCancel;
+			else base.OnClosing(e);
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			if (answered)
+			{
+				e.Cancel = answeredCancel;
+				return;
+			}
+			base.OnFormClosing(e);
+			if (!IsHandleCreated) return;
+			answered = true;
+			answeredCancel = e.Cancel;
+			BeginInvoke(new MethodInvoker(delegate { answered = false; }));
+		}
+
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			if (Visible) answered = false;
+			base.OnVisibleChanged(e);
+		}
 	}
 }

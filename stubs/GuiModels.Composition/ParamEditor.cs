@@ -1,4 +1,5 @@
 // Stand-in for the host's GuiModels.Composition assembly: base control of one parameter row in a list.
+using System;
 using System.Windows.Forms;
 
 namespace Agilent.B1500.GuiModels.Composition
@@ -33,6 +34,22 @@ namespace Agilent.B1500.GuiModels.Composition
 		}
 
 		public event ParamEditEventHandler Item_Clicked;
+
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			RadioButton radio = e.Control as RadioButton;
+			if (radio != null) radio.Enter += new EventHandler(radio_Enter);
+			base.OnControlAdded(e);
+		}
+
+		/// <summary>
+		/// As on Windows, a radio button that gets the focus without the mouse (e.g. a row focused by its list) is
+		/// clicked, so the row reports itself selected; Mono only checks it.
+		/// </summary>
+		private static void radio_Enter(object sender, EventArgs e)
+		{
+			if (Control.MouseButtons == MouseButtons.None) ((RadioButton)sender).PerformClick();
+		}
 
 		/// <summary>Raises Item_Clicked with this row as sender.</summary>
 		protected void OnItemClicked(ParamEditEventArgs e)

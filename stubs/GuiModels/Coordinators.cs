@@ -12,7 +12,7 @@ namespace Agilent.B1500.GuiModels
 	{
 		IItemizer Itemizer { set; }
 		IMessenger Messenger { set; }
-		/// <summary>Raised after the bound value was changed by the user or re-checked by AssertValueChange.</summary>
+		/// <summary>Raised after the bound value was changed by the user, or by AssertValueChange when the shown value changed.</summary>
 		event EventHandler ValueChanged;
 	}
 
@@ -50,6 +50,9 @@ namespace Agilent.B1500.GuiModels
 		internal TextFieldCoordinator(Control field)
 		{
 			this.field = field;
+			// A field that is enabled or disabled (e.g. the default fields of a parameter whose type was switched) shows the proxy's current value.
+			// Not while it holds typed text: Mono disables and enables the owner of every modal dialog (keypad, message box).
+			field.EnabledChanged += delegate { if (IsBound && field.Text == shownText) Refresh(); };
 		}
 
 		public IItemizer Itemizer
@@ -157,7 +160,8 @@ namespace Agilent.B1500.GuiModels
 			}
 		}
 
-		/// <summary>The proxy's AssertValueChange: check the value again, show it and raise ValueChanged.</summary>
+		/// <summary>The proxy's AssertValueChange: check the value again, show it, and raise ValueChanged when the shown value changed
+		/// (so that fields re-checking each other do not report one change twice).</summary>
 		internal void OnAsserted(object sender, EventArgs e)
 		{
 			if (busy || field.IsDisposed) return;
@@ -172,8 +176,9 @@ namespace Agilent.B1500.GuiModels
 				{
 					Notify(ex);
 				}
+				string before = shownText;
 				Refresh();
-				OnValueChanged();
+				if (shownText != before) OnValueChanged();
 			}
 			finally
 			{
@@ -659,7 +664,8 @@ namespace Agilent.B1500.GuiModels
 			proxy.SetData(new QualifiedDoubleTable(values, current != null && current.Prototype != null ? current.Prototype : new QualifiedDouble()));
 		}
 
-		/// <summary>Checks the current data against the value and dimension ranges; data that cannot be read is skipped.</summary>
+		/// <summary>Checks the current data against the value and dimension ranges; data that cannot be read, and an empty table
+		/// (no data yet, e.g. a new symbol row), are skipped.</summary>
 		internal override void Revalidate()
 		{
 			QualifiedDoubleTable data;
@@ -671,7 +677,7 @@ namespace Agilent.B1500.GuiModels
 			{
 				return;
 			}
-			if (data == null) return;
+			if (data == null || data.Rows == 0) return;
 			double[,] values = new double[data.Rows, data.Columns];
 			for (int r = 0; r < data.Rows; r++)
 				for (int c = 0; c < data.Columns; c++)

@@ -10,7 +10,7 @@ namespace Agilent.B1500.GuiModels
 	public interface INumericProxy {}
 	public interface IVectorProxy {}
 
-	/// <summary>AssertValueChange makes the bound field read the value again, check it, and raise ValueChanged.</summary>
+	/// <summary>AssertValueChange makes the bound field read the value again, check it, and raise ValueChanged if it changed.</summary>
 	public interface IStringProxyManip { void AssertValueChange(); }
 	public interface IDescriptorProxyManip { void AssertValueChange(); }
 	public interface INumericProxyManip { void AssertValueChange(); }

@@ -15,6 +15,8 @@ namespace Agilent.B1500.GuiModels
 	{
 		protected TextBoxFieldBase()
 		{
+			// Mono gives a text box a built-in menu that would be shown instead of the strip; clearing it is harmless elsewhere.
+			ContextMenu = null;
 			ContextMenuStrip = new ContextMenuStrip();
 			ContextMenuStrip.Opening += new CancelEventHandler(menu_Opening);
 		}

@@ -15,7 +15,7 @@ namespace Agilent.B1500.GuiModels
 	public class TextBoxVectorField : UserControl, IEditMenu, ITextFieldControl, ICommittingField
 	{
 		private readonly TextBox textBox;
-		private readonly Button gridButton;
+		private readonly Label gridButton;
 		private readonly VectorFieldCoordinator coordinator;
 		private bool readOnly;
 		private bool gridEditable = true;
@@ -26,9 +26,13 @@ namespace Agilent.B1500.GuiModels
 			textBox = new TextBox();
 			textBox.ContextMenuStrip = new ContextMenuStrip();
 			textBox.ContextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(menu_Opening);
-			gridButton = new Button();
+			textBox.ContextMenu = null;	// Mono gives a text box its own menu, which would hide this one
+			gridButton = new Label();
 			gridButton.Text = "...";
-			gridButton.TabStop = false;
+			gridButton.TextAlign = ContentAlignment.MiddleCenter;
+			gridButton.BorderStyle = BorderStyle.FixedSingle;
+			gridButton.BackColor = SystemColors.Control;
+			gridButton.Cursor = Cursors.Hand;
 			gridButton.Click += new EventHandler(gridButton_Click);
 			Controls.Add(textBox);
 			Controls.Add(gridButton);
@@ -39,7 +43,7 @@ namespace Agilent.B1500.GuiModels
 		protected override void OnLayout(LayoutEventArgs e)
 		{
 			base.OnLayout(e);
-			int buttonWidth = Math.Min(24, Width);
+			int buttonWidth = Math.Min(20, Width);
 			textBox.SetBounds(0, 0, Width - buttonWidth, 0, BoundsSpecified.X | BoundsSpecified.Y | BoundsSpecified.Width);
 			gridButton.SetBounds(Width - buttonWidth, 0, buttonWidth, textBox.Height);
 		}

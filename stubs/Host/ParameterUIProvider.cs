@@ -8,12 +8,11 @@ namespace HostStandIns
 {
 	public class ParameterUIProvider : IParameterUIProvider
 	{
-		/// <summary>A caption with the parameter's name over a text box, as wide as the parameter's alignment asks.</summary>
+		/// <summary>A caption with the parameter's name over a text box; the caller places and sizes it.</summary>
 		public Control CreateParameterUI(IParameterDefinition definition)
 		{
 			IParameter parameter = definition.Model;
 			Panel panel = new Panel { BorderStyle = BorderStyle.FixedSingle, Height = 44 };
-			panel.Width = parameter.Alignment.Width == null || parameter.Alignment.Width.Value < 20 ? 80 : (int)parameter.Alignment.Width.Value;
 			Label caption = new Label { Text = parameter.Name, Dock = DockStyle.Top, Height = 18 };
 			TextBox value = new TextBox { Dock = DockStyle.Bottom, ReadOnly = true, Text = definition.Type == null ? "" : definition.Type.Name };
 			panel.Controls.Add(value);

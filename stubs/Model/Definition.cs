@@ -113,6 +113,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 			testParameters = new ParameterDefinitionSet(ParameterTypeSet.CreateForTest(), "Param");
 			dutParameters.Sibling = testParameters;
 			testParameters.Sibling = dutParameters;
+			testParameters.SeesSibling = true;
 			analysis = new AnalysisDefinition(this);
 		}
 

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Runtime.Serialization;
 using Agilent.B1500.DataModels;
 using Agilent.B1500.InterOpModels;
 using Agilent.B1500.Nls;
@@ -95,10 +96,14 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		private string name = string.Empty;
 		private string description = string.Empty;
 		private ParameterAlignment alignment = new ParameterAlignment();
+		[NonSerialized] private ParameterDefinitionSet owner;
 
 		public string Name { get { return name; } set { name = value ?? string.Empty; } }
 		public string Description { get { return description; } set { description = value ?? string.Empty; } }
 		public IParameterAlignment Alignment { get { return alignment; } }
+
+		/// <summary>The set holding the parameter; its names are the variables a value expression may use (none known while null).</summary>
+		internal ParameterDefinitionSet Owner { get { return owner; } set { owner = value; } }
 
 		/// <summary>Takes over name, description and alignment of the parameter this one replaces.</summary>
 		internal void TakeCommonFrom(ParameterModel other)
@@ -106,6 +111,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 			name = other.name;
 			description = other.description;
 			alignment = other.alignment.Copy();
+			owner = other.owner;
 		}
 
 		/// <summary>Throws NlsException when the parameter's own settings contradict each other.</summary>
@@ -149,7 +155,12 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 			}
 		}
 
-		public string ValueScript { get { return valueScript; } set { valueScript = value ?? string.Empty; } }
+		/// <summary>An expression of numbers, functions and variables that gives the value; empty when Value is used. The setter refuses an invalid one.</summary>
+		public string ValueScript
+		{
+			get { return valueScript; }
+			set { valueScript = ValueExpression.Check(value, ApplicationTestDefinition.QueryFunctions(), Owner == null ? null : Owner.VariableNames()); }
+		}
 
 		public IQualifiedDouble[] Typicals
 		{
@@ -631,6 +642,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		private readonly ParameterTypeSet types;
 		private readonly string namePrefix;
 		private ParameterDefinitionSet sibling;
+		private bool seesSibling;
 		private RasterImageLoader diagramLoader = new RasterImageLoader();
 		[NonSerialized] private ParameterDefinition clipped;
 
@@ -646,6 +658,24 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		/// <summary>The other parameter set of the same definition; names are kept unique across both.</summary>
 		internal ParameterDefinitionSet Sibling { get { return sibling; } set { sibling = value; } }
 
+		/// <summary>Set when the expressions of this set may also use the sibling's names (test parameters may use the DUT parameters).</summary>
+		internal bool SeesSibling { get { return seesSibling; } set { seesSibling = value; } }
+
+		/// <summary>The names a value expression in this set may use.</summary>
+		internal string[] VariableNames()
+		{
+			List<string> names = new List<string>();
+			if (seesSibling && sibling != null) names.AddRange(sibling.GetNames());
+			names.AddRange(GetNames());
+			return names.ToArray();
+		}
+
+		[OnDeserialized]
+		private void RestoreOwners(StreamingContext context)
+		{
+			foreach (ParameterDefinition item in items) item.ModelObject.Owner = this;
+		}
+
 		public int Count { get { return items.Count; } }
 		public IParameterDefinition this[int index] { get { return items[index]; } }
 
@@ -653,6 +683,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		public IParameterDefinition Add()
 		{
 			ParameterDefinition definition = new ParameterDefinition(types, UniqueName(namePrefix, 1));
+			definition.ModelObject.Owner = this;
 			items.Add(definition);
 			return definition;
 		}
@@ -663,6 +694,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 			if (clipped == null) throw new InvalidOperationException("No parameter has been copied.");
 			ParameterDefinition copy = ModelCloner.Clone(clipped);
 			if (NameTaken(copy.Model.Name)) copy.Model.Name = UniqueName(copy.Model.Name + "_", 1);
+			copy.ModelObject.Owner = this;
 			items.Insert(Math.Max(0, Math.Min(items.Count, index)), copy);
 			return copy;
 		}
