@@ -7,17 +7,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 {
 	/// <summary>
 	/// Proxy of the vector property editor, its dimension dialog and its symbol editor. It wraps
-	/// the vector parameter live: the value range, digits, resolution and unit, the two dimension
-	/// ranges, and the named symbol tables.
+	/// the vector parameter live: the two dimension ranges and the named symbol tables here, the
+	/// value range, digits, resolution and unit in RangedParamPropertyProxy.
 	/// </summary>
-	public class VectorParamPropertyProxy : ParamPropertyProxy
+	public class VectorParamPropertyProxy : RangedParamPropertyProxy
 	{
 		private IVectorParameter valueIO;
-		private NumericProxy minProxy;
-		private NumericProxy maxProxy;
-		private NumericProxy digitsProxy;
-		private NumericProxy resolutionProxy;
-		private DescriptorProxy unitProxy;
 		private NumericProxy dim1MinProxy;
 		private NumericProxy dim1MaxProxy;
 		private NumericProxy dim2MinProxy;
@@ -29,11 +24,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		}
 
 		#region Values for the symbol editor
-		public PhysicalUnit Unit
-		{
-			get { return this.valueIO.Unit; }
-		}
-
 		public IQualifiedDoubleRange Range
 		{
 			get { return this.valueIO.Range; }
@@ -101,88 +91,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		}
 		#endregion
 
-		#region Field proxies of the property editor
-		public INumericProxy MinProxy
-		{
-			get
-			{
-				if (this.minProxy == null)
-				{
-					this.minProxy = new NumericProxy(
-						new NumericProxy.SetValueMethod(SetMin),
-						new NumericProxy.GetValueMethod(GetMin),
-						null, null, null,
-						new NumericProxy.GettingUnitMethod(GetUnitText));
-				}
-				return this.minProxy;
-			}
-		}
-
-		public INumericProxy MaxProxy
-		{
-			get
-			{
-				if (this.maxProxy == null)
-				{
-					this.maxProxy = new NumericProxy(
-						new NumericProxy.SetValueMethod(SetMax),
-						new NumericProxy.GetValueMethod(GetMax),
-						null, null, null,
-						new NumericProxy.GettingUnitMethod(GetUnitText));
-				}
-				return this.maxProxy;
-			}
-		}
-
-		public INumericProxy DigitsProxy
-		{
-			get
-			{
-				if (this.digitsProxy == null)
-				{
-					this.digitsProxy = new NumericProxy(
-						new NumericProxy.SetValueMethod(SetDigits),
-						new NumericProxy.GetValueMethod(GetDigits),
-						null, null, null, null);
-				}
-				return this.digitsProxy;
-			}
-		}
-
-		public INumericProxy ResolutionProxy
-		{
-			get
-			{
-				if (this.resolutionProxy == null)
-				{
-					this.resolutionProxy = new NumericProxy(
-						new NumericProxy.SetValueMethod(SetResolution),
-						new NumericProxy.GetValueMethod(GetResolution),
-						null, null, null,
-						new NumericProxy.GettingUnitMethod(GetUnitText));
-				}
-				return this.resolutionProxy;
-			}
-		}
-
-		public IDescriptorProxy UnitProxy
-		{
-			get
-			{
-				if (this.unitProxy == null)
-				{
-					this.unitProxy = new DescriptorProxy(
-						new DescriptorProxy.SetValueMethod(SetUnitValue),
-						new DescriptorProxy.GetValueMethod(GetUnitValue),
-						new DescriptorProxy.SetScriptMethod(SetUnitScript),
-						null,
-						new DescriptorProxy.EnumeratingMethod(EnumUnit));
-				}
-				return this.unitProxy;
-			}
-		}
-		#endregion
-
 		#region Field proxies of the dimension dialog
 		public INumericProxy Dim1MinProxy
 		{
@@ -246,100 +154,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		#endregion
 
 		#region Accessors
-		/// <summary>
-		/// Min and Max are shown with the parameter's digits and resolution.
-		/// </summary>
-		private IQualifiedDouble GetMin()
-		{
-			return Qualify(this.valueIO.Range.Min.Value);
-		}
-
-		/// <summary>
-		/// A minimum above the maximum is refused, so the range stays ordered.
-		/// </summary>
-		private void SetMin(IQualifiedDouble value)
-		{
-			if (value.Value > this.valueIO.Range.Max.Value)
-			{
-				throw new NlsException("Min must not be greater than Max.");
-			}
-			this.valueIO.Range.Min = Qualify(value.Value);
-		}
-
-		private IQualifiedDouble GetMax()
-		{
-			return Qualify(this.valueIO.Range.Max.Value);
-		}
-
-		private void SetMax(IQualifiedDouble value)
-		{
-			if (value.Value < this.valueIO.Range.Min.Value)
-			{
-				throw new NlsException("Max must not be less than Min.");
-			}
-			this.valueIO.Range.Max = Qualify(value.Value);
-		}
-
-		private IQualifiedDouble GetDigits()
-		{
-			return new IntegralQualifiedDouble(this.valueIO.Digits);
-		}
-
-		/// <summary>
-		/// Digits are whole numbers; the parameter refuses a count it cannot show.
-		/// </summary>
-		private void SetDigits(IQualifiedDouble value)
-		{
-			this.valueIO.Digits = (int)System.Math.Round(value.Value);
-		}
-
-		private IQualifiedDouble GetResolution()
-		{
-			return new QualifiedDouble(this.valueIO.Resolution);
-		}
-
-		private void SetResolution(IQualifiedDouble value)
-		{
-			this.valueIO.Resolution = value.Value;
-		}
-
-		private string GetUnitText()
-		{
-			return this.valueIO.Unit.ToString();
-		}
-
-		/// <summary>
-		/// A unit chosen from the list is parsed back from its text.
-		/// </summary>
-		private void SetUnitValue(IDescriptor value)
-		{
-			this.valueIO.Unit = PhysicalUnit.Parse(value.ToString());
-		}
-
-		private IDescriptor GetUnitValue()
-		{
-			return new Descriptor(this.valueIO.Unit.ToString());
-		}
-
-		/// <summary>
-		/// Free text typed into the unit box is parsed too; an unknown text gives a user-defined
-		/// unit.
-		/// </summary>
-		private void SetUnitScript(string text)
-		{
-			this.valueIO.Unit = PhysicalUnit.Parse(text);
-		}
-
-		private IDescriptorSet EnumUnit()
-		{
-			DescriptorSet itemset = new DescriptorSet();
-			foreach (object o in PhysicalUnit.GetEnumeration())
-			{
-				itemset.Add(new Descriptor(o.ToString()));
-			}
-			return itemset;
-		}
-
 		private IQualifiedDouble GetDim1Min()
 		{
 			return new IntegralQualifiedDouble(this.valueIO.Dimension1Range.Min.Value);
@@ -414,11 +228,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		private IDescriptor Find(IDescriptor name)
 		{
 			return DescriptorFinder.Find(name.Name, this.valueIO.Values);
-		}
-
-		private QualifiedDouble Qualify(double value)
-		{
-			return new QualifiedDouble(value, this.valueIO.Digits, this.valueIO.Resolution, new ValidValidityQualifier());
 		}
 		#endregion
 	}

@@ -90,6 +90,29 @@ namespace ApplicationTest.Tests
 			return menus.SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Name == name);
 		}
 
+		/// <summary>Presses a Browse button and answers its file dialog as a user does: opens the file's folder, then the file (Mono's
+		/// dialog refuses a full path while it shows a folder that does not exist, e.g. a missing Desktop). A notice the dialog shows is
+		/// answered with its first button. Each press waits half a second (Mono's file view can hang when the dialog closes while it still
+		/// fills itself) and comes after the tick, so that the timer also reaches a notice the press shows.</summary>
+		public static void ChooseFile(Button browse, string path)
+		{
+			Timer timer = new Timer { Interval = 50 };
+			int ticks = 0;
+			timer.Tick += delegate
+			{
+				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+				if (top == null) return;
+				Button open = All(top).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+				if (open == null) All(top).OfType<Button>().First().PerformClick();
+				if (open == null || ++ticks % 10 != 0) return;
+				All(top).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = ticks % 20 == 10 ? System.IO.Path.GetDirectoryName(path) : path;
+				top.BeginInvoke((MethodInvoker)open.PerformClick);
+			};
+			timer.Start();
+			browse.PerformClick();
+			timer.Dispose();
+		}
+
 		public void Dispose()
 		{
 			foreach (TestCreationForm window in Windows) window.Dispose();

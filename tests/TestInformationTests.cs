@@ -13,7 +13,8 @@ namespace ApplicationTest.Tests
 	public class TestInformationTests : IDisposable
 	{
 		readonly Gui gui = new Gui();
-		readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		// Kept after the tests: Mono's file dialog starts in the last folder used, and at a missing one it cannot open a typed path.
+		readonly string folder = Path.Combine(Path.GetTempPath(), "apptest-icons");
 		readonly TestCreationForm window;
 
 		public TestInformationTests()
@@ -25,7 +26,6 @@ namespace ApplicationTest.Tests
 		public void Dispose()
 		{
 			gui.Dispose();
-			Directory.Delete(folder, true);
 		}
 
 		Control Field(string name) { return Gui.Find<Control>(window, name); }
@@ -37,27 +37,7 @@ namespace ApplicationTest.Tests
 			return path;
 		}
 
-		/// <summary>Presses Browse... and answers the file dialog as a user does: opens the file's folder, then the file (Mono's dialog
-		/// refuses a full path while it shows a folder that does not exist). Each press waits half a second (Mono's file view can hang when
-		/// the dialog closes while it still fills itself) and comes after the tick, so that the timer also reaches a notice the press shows.</summary>
-		void Browse(string path)
-		{
-			Timer timer = new Timer { Interval = 50 };
-			int ticks = 0;
-			timer.Tick += delegate
-			{
-				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-				if (top == null) return;
-				Button open = Gui.All(top).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
-				if (open == null) Gui.All(top).OfType<Button>().First().PerformClick();
-				if (open == null || ++ticks % 10 != 0) return;
-				Gui.All(top).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = ticks % 20 == 10 ? Path.GetDirectoryName(path) : path;
-				top.BeginInvoke((MethodInvoker)open.PerformClick);
-			};
-			timer.Start();
-			((Button)Field("button_IconBrowse")).PerformClick();
-			timer.Dispose();
-		}
+		void Browse(string path) { Gui.ChooseFile((Button)Field("button_IconBrowse"), path); }
 
 		[Fact]
 		public void NameDescriptionAndIconAreWrittenToTheTestAndComeBackAfterSaveAndReopen()

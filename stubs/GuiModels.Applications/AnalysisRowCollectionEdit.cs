@@ -55,8 +55,11 @@ namespace Agilent.B1500.GuiModels.Applications
 
 		internal event EventHandler SelectionChanged;
 
-		/// <summary>Creates the field of one column of a new row.</summary>
-		protected abstract Control CreateField(int column);
+		/// <summary>Creates the field of one column of a new row: a text field unless the pane says otherwise.</summary>
+		protected virtual Control CreateField(int column)
+		{
+			return new TextBoxStringField();
+		}
 
 		/// <summary>Whether the fields of the column can be edited now.</summary>
 		protected virtual bool IsColumnEnabled(int column)

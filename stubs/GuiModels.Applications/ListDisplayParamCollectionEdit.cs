@@ -10,11 +10,6 @@ namespace Agilent.B1500.GuiModels.Applications
 			: base("List Display", new string[] { "Name" }, new int[] { 400 })
 		{
 		}
-
-		protected override Control CreateField(int column)
-		{
-			return new TextBoxStringField();
-		}
 	}
 
 	public class ListDisplayParamCollectionEditController : AnalysisRowCollectionEditController

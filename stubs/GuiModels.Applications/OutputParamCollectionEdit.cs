@@ -10,11 +10,6 @@ namespace Agilent.B1500.GuiModels.Applications
 			: base("Output Parameters", new string[] { "Name", "Expression" }, new int[] { 140, 280 })
 		{
 		}
-
-		protected override Control CreateField(int column)
-		{
-			return new TextBoxStringField();
-		}
 	}
 
 	public class OutputParamCollectionEditController : AnalysisRowCollectionEditController

@@ -131,16 +131,21 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		IParameterAlignment Alignment { get; }
 	}
 
-	public interface INumericParameter : IParameter
+	/// <summary>A parameter of numbers: their allowed range and how they are shown.</summary>
+	public interface IRangedParameter : IParameter
+	{
+		IQualifiedDoubleRange Range { get; }
+		int Digits { get; set; }
+		double Resolution { get; set; }
+		PhysicalUnit Unit { get; set; }
+	}
+
+	public interface INumericParameter : IRangedParameter
 	{
 		QualifiedDouble Value { get; set; }
 		string ValueScript { get; set; }
 		IQualifiedDouble[] Typicals { get; set; }
 		QualifiedDoubleWithAlias[] Symbolics { get; set; }
-		IQualifiedDoubleRange Range { get; }
-		int Digits { get; set; }
-		double Resolution { get; set; }
-		PhysicalUnit Unit { get; set; }
 	}
 
 	public interface IStringParameter : IParameter
@@ -158,16 +163,12 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		IResourceQualifierSet Selection { get; set; }
 	}
 
-	public interface IVectorParameter : IParameter
+	public interface IVectorParameter : IRangedParameter
 	{
 		IDescriptor Value { get; set; }
 		IDescriptorSet Values { get; }
 		void SetValue(QualifiedDoubleTable table);
 		QualifiedDoubleTable GetValue();
-		IQualifiedDoubleRange Range { get; }
-		int Digits { get; set; }
-		double Resolution { get; set; }
-		PhysicalUnit Unit { get; set; }
 		IQualifiedDoubleRange Dimension1Range { get; }
 		IQualifiedDoubleRange Dimension2Range { get; }
 		QualifiedDoubleTable GetTable(IDescriptor name);

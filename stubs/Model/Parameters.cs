@@ -130,18 +130,62 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		}
 	}
 
+	/// <summary>What the parameters of numbers (numeric and vector) have: the allowed range, significant digits, resolution and unit.</summary>
 	[Serializable]
-	public class NumericParameter : ParameterModel, INumericParameter
+	public abstract class RangedParameter : ParameterModel, IRangedParameter
+	{
+		private QualifiedDoubleRange range = new QualifiedDoubleRange(-1e9, 1e9);
+		private int digits = 6;
+		private double resolution = 1e-15;
+		private PhysicalUnit unit = PhysicalUnit.Parse(string.Empty);
+
+		/// <summary>The allowed values; callers change its Min and Max in place.</summary>
+		public IQualifiedDoubleRange Range { get { return range; } }
+
+		public int Digits
+		{
+			get { return digits; }
+			set
+			{
+				if (value < 1 || value > 15) throw new NlsException("The number of significant digits must be 1 to 15.");
+				digits = value;
+			}
+		}
+
+		public double Resolution
+		{
+			get { return resolution; }
+			set
+			{
+				if (!(value >= 0.0) || double.IsInfinity(value)) throw new NlsException("The resolution must be zero or a positive number.");
+				resolution = value;
+			}
+		}
+
+		public PhysicalUnit Unit { get { return unit; } set { unit = value ?? PhysicalUnit.Parse(string.Empty); } }
+
+		/// <summary>A value with the parameter's digits and resolution.</summary>
+		protected QualifiedDouble Qualify(double x)
+		{
+			return new QualifiedDouble(x, digits, resolution, new ValidValidityQualifier());
+		}
+
+		/// <summary>Throws NlsException when x is outside Range; what names the value in the message.</summary>
+		protected void CheckInRange(double x, string what)
+		{
+			if (!range.Contains(x))
+				throw new NlsException(what + " " + Format(x) + " of parameter \"" + Name + "\" is outside its range (" + Format(range) + ").");
+		}
+	}
+
+	[Serializable]
+	public class NumericParameter : RangedParameter, INumericParameter
 	{
 		private double value;
 		private string valueScript = string.Empty;
 		private double[] typicals = new double[0];
 		private double[] symbolValues = new double[0];
 		private string[] symbolAliases = new string[0];
-		private QualifiedDoubleRange range = new QualifiedDoubleRange(-1e9, 1e9);
-		private int digits = 6;
-		private double resolution = 1e-15;
-		private PhysicalUnit unit = PhysicalUnit.Parse(string.Empty);
 
 		/// <summary>The default value, qualified with the parameter's digits and resolution. The setter refuses a value outside Range.</summary>
 		public QualifiedDouble Value
@@ -190,7 +234,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 			{
 				QualifiedDoubleWithAlias[] result = new QualifiedDoubleWithAlias[symbolValues.Length];
 				for (int i = 0; i < result.Length; i++)
-					result[i] = new QualifiedDoubleWithAlias(symbolValues[i], digits, resolution, new ValidValidityQualifier(), symbolAliases[i]);
+					result[i] = new QualifiedDoubleWithAlias(symbolValues[i], Digits, Resolution, new ValidValidityQualifier(), symbolAliases[i]);
 				return result;
 			}
 			set
@@ -213,45 +257,9 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 			}
 		}
 
-		/// <summary>The allowed values; callers change its Min and Max in place.</summary>
-		public IQualifiedDoubleRange Range { get { return range; } }
-
-		public int Digits
-		{
-			get { return digits; }
-			set
-			{
-				if (value < 1 || value > 15) throw new NlsException("The number of significant digits must be 1 to 15.");
-				digits = value;
-			}
-		}
-
-		public double Resolution
-		{
-			get { return resolution; }
-			set
-			{
-				if (!(value >= 0.0) || double.IsInfinity(value)) throw new NlsException("The resolution must be zero or a positive number.");
-				resolution = value;
-			}
-		}
-
-		public PhysicalUnit Unit { get { return unit; } set { unit = value ?? PhysicalUnit.Parse(string.Empty); } }
-
 		internal override void Verify()
 		{
 			CheckInRange(value, "The default value");
-		}
-
-		private QualifiedDouble Qualify(double x)
-		{
-			return new QualifiedDouble(x, digits, resolution, new ValidValidityQualifier());
-		}
-
-		private void CheckInRange(double x, string what)
-		{
-			if (!range.Contains(x))
-				throw new NlsException(what + " " + Format(x) + " of parameter \"" + Name + "\" is outside its range (" + Format(range) + ").");
 		}
 	}
 
@@ -389,17 +397,13 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 
 	/// <summary>A vector (table) parameter: named tables of numbers, one of which is the default.</summary>
 	[Serializable]
-	public class VectorParameter : ParameterModel, IVectorParameter
+	public class VectorParameter : RangedParameter, IVectorParameter
 	{
 		private List<string> names = new List<string>();
 		private List<double[,]> tables = new List<double[,]>();
 		private string value;
-		private QualifiedDoubleRange range = new QualifiedDoubleRange(-1e9, 1e9);
 		private QualifiedDoubleRange dimension1 = new QualifiedDoubleRange(1, 100);
 		private QualifiedDoubleRange dimension2 = new QualifiedDoubleRange(1, 1);
-		private int digits = 6;
-		private double resolution = 1e-15;
-		private PhysicalUnit unit = PhysicalUnit.Parse(string.Empty);
 
 		public VectorParameter()
 		{
@@ -438,32 +442,8 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		/// <summary>The data of the default table (an empty table when there is none).</summary>
 		public QualifiedDoubleTable GetValue()
 		{
-			return value == null ? new QualifiedDoubleTable(new double[0], Prototype()) : GetTable(new Descriptor(value));
+			return value == null ? new QualifiedDoubleTable(new double[0], Qualify(0.0)) : GetTable(new Descriptor(value));
 		}
-
-		public IQualifiedDoubleRange Range { get { return range; } }
-
-		public int Digits
-		{
-			get { return digits; }
-			set
-			{
-				if (value < 1 || value > 15) throw new NlsException("The number of significant digits must be 1 to 15.");
-				digits = value;
-			}
-		}
-
-		public double Resolution
-		{
-			get { return resolution; }
-			set
-			{
-				if (!(value >= 0.0) || double.IsInfinity(value)) throw new NlsException("The resolution must be zero or a positive number.");
-				resolution = value;
-			}
-		}
-
-		public PhysicalUnit Unit { get { return unit; } set { unit = value ?? PhysicalUnit.Parse(string.Empty); } }
 
 		/// <summary>The allowed number of rows.</summary>
 		public IQualifiedDoubleRange Dimension1Range { get { return dimension1; } }
@@ -473,7 +453,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 
 		public QualifiedDoubleTable GetTable(IDescriptor name)
 		{
-			return new QualifiedDoubleTable(tables[IndexOfExisting(name)], Prototype());
+			return new QualifiedDoubleTable(tables[IndexOfExisting(name)], Qualify(0.0));
 		}
 
 		/// <summary>Replaces a table's data; refuses a size outside the dimension ranges or a value outside Range.</summary>
@@ -495,7 +475,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 			string text = CheckNewName(name);
 			int rows = Math.Max(1, (int)Math.Ceiling(dimension1.Min == null ? 1 : dimension1.Min.Value));
 			int columns = Math.Max(1, (int)Math.Ceiling(dimension2.Min == null ? 1 : dimension2.Min.Value));
-			double fill = range.Contains(0.0) || range.Min == null ? 0.0 : range.Min.Value;
+			double fill = Range.Contains(0.0) || Range.Min == null ? 0.0 : Range.Min.Value;
 			double[,] data = new double[rows, columns];
 			for (int r = 0; r < rows; r++)
 				for (int c = 0; c < columns; c++)
@@ -557,14 +537,9 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 					+ Format(dimension1) + " rows and " + Format(dimension2) + " columns.");
 			for (int r = 0; r < rows; r++)
 				for (int c = 0; c < columns; c++)
-					if (!range.Contains(cell(r, c)))
+					if (!Range.Contains(cell(r, c)))
 						throw new NlsException("The value " + Format(cell(r, c)) + " in table \"" + table + "\" of parameter \"" + Name
-							+ "\" is outside its range (" + Format(range) + ").");
-		}
-
-		private QualifiedDouble Prototype()
-		{
-			return new QualifiedDouble(0.0, digits, resolution, new ValidValidityQualifier());
+							+ "\" is outside its range (" + Format(Range) + ").");
 		}
 
 		private int IndexOfExisting(IDescriptor name)
