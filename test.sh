@@ -8,7 +8,7 @@ runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.c
 export MONO_IOMAP=all APPTEST_PREFERENCE_FILE="$(mktemp -d)/preference.xml"
 set +e
 out=$(mktemp)
-xvfb-run -a mono "$runner" bin/ApplicationTest.Tests.dll -noshadow -parallel none | tee "$out"
+timeout 1800 xvfb-run -a mono "$runner" bin/ApplicationTest.Tests.dll -noshadow -parallel none | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E 'Total: [0-9]+' "$out" | tail -1)
