@@ -58,9 +58,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		private ResourceManager										resources;
 		private EditorPreference									userPreference;
         /// <summary>
-        /// The most recently opened window and editor.
+        /// The most recently opened editor.
         /// </summary>
-        private TestCreationForm form;
         private ApplicationTestDefinitionEditor newEditor;
         /// <summary>
         /// Static and never reset to false: once a Windows shutdown close is seen, every later
@@ -294,7 +293,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // Dereferences argParentForm, so the public overloads need a non-null parent even
             // though Owner accepts null.
             tWindow.Location = argParentForm.Location;
-            form = tWindow;
             tWindow.ResetWindowLayoutClick += new EventHandler(ResetWindowLayout);
             tWindow.Show();
             return tWindow;

@@ -692,7 +692,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		private void listViewItems_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
 		{
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;	// user32 exists only on Windows
+			if (!NativeMethods.IsWindows) return;	// user32 exists only on Windows
 			if ((listViewItems.View == View.LargeIcon && flagShowFindForm == true) ||
 				(listViewItems.View == View.Details && flagShowFindForm == true))
 			{

@@ -74,7 +74,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			images.Images[slot] = drawn;
 		}
 
-		private static bool IsWindows
+		internal static bool IsWindows
 		{
 			get { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
 		}

@@ -353,7 +353,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				// menus, on the UI thread.
 				if (close_enabled != enabled)
 				{
-					if (Environment.OSVersion.Platform == PlatformID.Win32NT) EnableMenuItem(GetSystemMenu(Handle, false), SC_CLOSE, enabled ? MF_ENABLED : MF_GREYED);
+					if (NativeMethods.IsWindows) EnableMenuItem(GetSystemMenu(Handle, false), SC_CLOSE, enabled ? MF_ENABLED : MF_GREYED);
 					fileToolStripMenuItem.Enabled = enabled;
 					close_enabled = enabled;
 				}
