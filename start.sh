@@ -3,4 +3,4 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build example/Example.csproj -nologo -v q
-MONO_IOMAP=all exec mono bin/ApplicationTestExample.exe
+FONTCONFIG_FILE="$PWD/fonts.conf" MONO_IOMAP=all exec mono bin/ApplicationTestExample.exe

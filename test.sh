@@ -5,7 +5,7 @@ cd "$(dirname "$0")"
 dotnet build example/Example.csproj -nologo -v q
 dotnet build tests/Tests.csproj -nologo -v q
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
-export MONO_IOMAP=all APPTEST_PREFERENCE_FILE="$(mktemp -d)/preference.xml"
+export FONTCONFIG_FILE="$PWD/fonts.conf" MONO_IOMAP=all APPTEST_PREFERENCE_FILE="$(mktemp -d)/preference.xml"
 set +e
 out=$(mktemp)
 timeout 1800 xvfb-run -a mono "$runner" bin/ApplicationTest.Tests.dll -noshadow -parallel none | tee "$out"

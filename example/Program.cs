@@ -35,12 +35,7 @@ namespace ApplicationTestExample
 			coordinator.DebugExecutionFinished += delegate { Say("DebugExecutionFinished"); };
 
 			FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 64 };
-			AddButton(bar, "New", delegate
-			{
-				// A new test goes into the category highlighted in the category list.
-				foreach (int i in categories.GetSelectedIndices()) fixture.NewTestCategory = categories.Items[i].Descriptor.Name;
-				coordinator.CreateDefinition(this);
-			});
+			AddButton(bar, "New", delegate { coordinator.CreateDefinition(this); });
 			TextBox keywords = new TextBox { Name = "keywords", Width = 120 };
 			keywords.TextChanged += delegate { tests.Filter(keywords.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)); };
 			bar.Controls.Add(new Label { Text = "Keywords:", AutoSize = true, Margin = new Padding(6, 8, 0, 0) });
@@ -92,6 +87,8 @@ namespace ApplicationTestExample
 
 		void SelectCategories()
 		{
+			// The list's items take each category's Enabled state only when the list is rebuilt.
+			browser.UpdateCategoryList();
 			IItemSelectorItem[] items = new IItemSelectorItem[categories.Items.Count];
 			for (int i = 0; i < items.Length; i++) items[i] = categories.Items[i];
 			using (IConifiedListViewSelectForm form = new IConifiedListViewSelectForm(items))

@@ -402,7 +402,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// buttonSymbolEdit
 			//
 			buttonSymbolEdit.BackColor = SystemColors.Control;
-			buttonSymbolEdit.Font = new Font("Tahoma", 9F);
+			buttonSymbolEdit.Font = new Font("Tahoma", 9.75F);
 			buttonSymbolEdit.Location = new Point(156, 160);
 			buttonSymbolEdit.Name = "buttonSymbolEdit";
 			buttonSymbolEdit.Size = new Size(86, 24);
@@ -413,7 +413,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// buttonTypicalEdit
 			//
 			buttonTypicalEdit.BackColor = SystemColors.Control;
-			buttonTypicalEdit.Font = new Font("Tahoma", 9F);
+			buttonTypicalEdit.Font = new Font("Tahoma", 9.75F);
 			buttonTypicalEdit.Location = new Point(16, 160);
 			buttonTypicalEdit.Name = "buttonTypicalEdit";
 			buttonTypicalEdit.Size = new Size(129, 24);

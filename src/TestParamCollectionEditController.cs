@@ -484,6 +484,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 							this.uiEditors.MoveTo(sourceIndex, sourceIndex + moveIndex);
 							this.proxies.MoveTo(sourceIndex, sourceIndex + moveIndex);
 						}
+						int[] selected = this.uiEditors.SelectedIndices;
+						this.UpdateButtonEnabled(selected.Length > 0 ? selected[0] : -1);
 					}
 				}
 			}

@@ -60,9 +60,12 @@ namespace ApplicationTest.Tests
 			using (Gui gui = new Gui())
 			{
 				Control pane = PaneWithThreeParameters(gui);
+				Gui.Find<RadioButton>(Gui.Find<Control>(pane, "editors").Controls[0], "radioButton_Selected").PerformClick();
 				Design("buttonOK");
 				Gui.Find<Button>(pane, "buttonDesign").PerformClick();
 				Assert.Equal(new[] { "Param2 168 0 130", "Param1 30 40 80", "Param3 336 0 80" }, Rows(pane));
+				// The selected Param1 is now second: both moves are possible.
+				Assert.True(Gui.Find<Button>(pane, "button_Up").Enabled && Gui.Find<Button>(pane, "button_Down").Enabled);
 			}
 		}
 
