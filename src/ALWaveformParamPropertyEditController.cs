@@ -237,9 +237,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 ((IParamEditorUIManipulator)editorDialog[index+1]).Focus();
             }
 
-            // Only the first index counts for focus and buttons; removing several indices in
-            // ascending order would shift the later ones down.
-            for (int i = 0; i < selectedIndices.Length; i++) {
+            // Only the first index counts for focus and buttons; several indices are removed from
+            // the last one down, so that no removal shifts an index still to come.
+            for (int i = selectedIndices.Length - 1; i >= 0; i--) {
                 RemoveItem(selectedIndices[i]);
             }
             if (index == 0 && editorDialog.Count > 0) {

@@ -104,7 +104,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
+			Control removed = this.GetEditorCollection()[argIndex];
 			this.GetEditorCollection().RemoveAt(argIndex);
+			removed.Dispose();	// a row taken out of the panel is no longer disposed with the dialog
 		}
 		
 		public override void MoveToImpl(int argSrcIndex, int argDstIndex)
@@ -135,7 +137,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			if (top < 0 || top+movedControl.Height >= this.basepanel.Bounds.Height)
 			{
 				Point ap = this.basepanel.AutoScrollPosition;
-				ap.Y = top;
+				ap.Y = top - ap.Y;	// AutoScrollPosition reads negative and is set as a positive offset
 				this.basepanel.AutoScrollPosition = ap;
 			}
 			

@@ -138,7 +138,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       }
       this.Categorize();
 
-      // Only TestListChanged is raised here; CategoryListChanged is not.
+      this.OnCategoryListChanged ( EventArgs.Empty );
       this.OnTestListChanged ( EventArgs.Empty );
     }
 

@@ -62,8 +62,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// </summary>
         private ApplicationTestDefinitionEditor newEditor;
         /// <summary>
-        /// Static and never reset to false: once a Windows shutdown close is seen, every later
-        /// closing handler in this process skips the save prompt.
+        /// Static: once a Windows shutdown close is seen, every later closing handler in this
+        /// process skips the save prompt, until a user's close shows the shutdown was cancelled.
         /// </summary>
         private static bool isSystemShutdown = false;
 		#endregion Implementation Fields
@@ -477,6 +477,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             if (e.CloseReason == CloseReason.WindowsShutDown)
             {
                 isSystemShutdown = true;
+            }
+            else if (e.CloseReason == CloseReason.UserClosing)
+            {
+                // A user's close after a cancelled shutdown asks again.
+                isSystemShutdown = false;
             }
 
             // Skips all prompting when another handler has already cancelled, or when Windows is

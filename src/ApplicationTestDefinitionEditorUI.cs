@@ -100,6 +100,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             {
                 if (value != null)
                 {
+                    // A control already on the page leaves it, and its menu requests are no longer
+                    // forwarded.
+                    if (this.testContentsUI != null)
+                    {
+                        this.TestContentsTabPage.Controls.Remove(this.testContentsUI);
+                        testContentsUI_MenuRelease();
+                    }
                     // The field must be assigned before testContentsUI_MenuChange runs, because
                     // that method reads the field rather than its argument.
                     this.testContentsUI = value;
@@ -116,6 +123,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 if (this.testContentsUI != null)
                 {
                     this.TestContentsTabPage.Controls.Remove(this.testContentsUI);
+                    testContentsUI_MenuRelease();
                     this.testContentsUI = null;
                 }
             }
@@ -213,7 +221,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
         /// <summary>
         /// Raised only from parentForm_SaveInvoked, after ValidateTestContents has returned
-        /// normally.
+        /// true.
         /// </summary>
         protected void OnDefinitionSave(EventArgs e)
         {
@@ -407,6 +415,28 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             programEditor.DebugMenuDefinitionInspectChangeRequest += new DebugMenuDefinitionInspectChangeRequestEventHandler(programEditor_DebugMenuDefinitionInspectChangeRequest);            
         }
 
+        /// <summary>
+        /// Detaches the handlers that testContentsUI_MenuChange attached to the current control.
+        /// </summary>
+        private void testContentsUI_MenuRelease()
+        {
+            programEditor.EditMenuChangeRequest -= new EditMenuChangeRequestEventHandler(programEditor_EditMenuChangeRequest);
+            programEditor.EditMenuDefinitionChangeRequest -= new EditMenuDefinitionChangeRequestEventHandler(programEditor_EditMenuDefinitionChangeRequest);
+            programEditor.EditMenuDefinitionLBSelectionChangeRequest -= new EditMenuDefinitionLineOrBlockSelectionChangeRequestEventHandler(programEditor_EditMenuDefinitionLBSelectionChangeRequest);
+            programEditor.EditMenuDefinitionInsertChangeRequest -= new EditMenuDefinitionInsertChangeRequestEventHandler(programEditor_EditMenuDefinitionInsertChangeRequest);
+            programEditor.EditMenuDefinitionDeleteChangeRequest -= new EditMenuDefinitionDeleteChangeRequestEventHandler(programEditor_EditMenuDefinitionDeleteChangeRequest);
+            programEditor.EditMenuDefinitionCopyChangeRequest -= new EditMenuDefinitionCopyChangeRequestEventHandler(programEditor_EditMenuDefinitionCopyChangeRequest);
+            programEditor.EditMenuDefinitionCutChangeRequest -= new EditMenuDefinitionCutChangeRequestEventHandler(programEditor_EditMenuDefinitionCutChangeRequest);
+            programEditor.EditMenuDefinitionPasteChangeRequest -= new EditMenuDefinitionPasteChangeRequestEventHandler(programEditor_EditMenuDefinitionPasteChangeRequest);
+            programEditor.DebugMenuDefinitionChangeRequest -= new DebugMenuDefinitionChangeRequestEventHandler(programEditor_DebugMenuDefinitionChangeRequest);
+            programEditor.DebugMenuDefinitionRunChangeRequest -= new DebugMenuDefinitionRunChangeRequestEventHandler(programEditor_DebugMenuDefinitionRunChangeRequest);
+            programEditor.DebugMenuDefinitionPauseChangeRequest -= new DebugMenuDefinitionPauseChangeRequestEventHandler(programEditor_DebugMenuDefinitionPauseChangeRequest);
+            programEditor.DebugMenuDefinitionAbortChangeRequest -= new DebugMenuDefinitionAbortChangeRequestEventHandler(programEditor_DebugMenuDefinitionAbortChangeRequest);
+            programEditor.DebugMenuDefinitionStepChangeRequest -= new DebugMenuDefinitionStepChangeRequestEventHandler(programEditor_DebugMenuDefinitionStepChangeRequest);
+            programEditor.DebugMenuDefinitionBreakChangeRequest -= new DebugMenuDefinitionBreakChangeRequestEventHandler(programEditor_DebugMenuDefinitionBreakChangeRequest);
+            programEditor.DebugMenuDefinitionInspectChangeRequest -= new DebugMenuDefinitionInspectChangeRequestEventHandler(programEditor_DebugMenuDefinitionInspectChangeRequest);
+        }
+
 
         /* menu support */
         private void programEditor_DebugMenuDefinitionChangeRequest(int[] list, IDebugMenuCallbacks menu)
@@ -543,35 +573,38 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         #region Save and Validation
 
         /// <summary>
-        /// DefinitionSave is raised only when ValidateTestContents returns without throwing. Any
-        /// exception from validation or from a DefinitionSave handler ends here, and the save
-        /// request is dropped silently.
+        /// DefinitionSave is raised only when ValidateTestContents returns true. An exception from
+        /// validation or from a DefinitionSave handler ends here and is shown to the user.
         /// </summary>
         public void parentForm_SaveInvoked(object sender, EventArgs e)
         {
             try
             {
-                ValidateTestContents();
-                OnDefinitionSave(e);
+                if (ValidateTestContents())
+                {
+                    OnDefinitionSave(e);
+                }
             }
-            catch
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message, "Save test definition", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
         /// <summary>
         /// Validation runs only while the Contents page is selected; on the other tabs this method
-        /// does nothing.
+        /// returns true. False means a field of the Contents page refused its value.
         /// </summary>
-        public void ValidateTestContents()
+        public bool ValidateTestContents()
         {
             TabPage focusPage = this.mainTabControl.TabPages[this.mainTabControl.SelectedIndex];
             if (focusPage == TestContentsTabPage)
             {
                 // Validates through the hosting form, so the control must be on a form when the
                 // Contents page is selected; otherwise FindForm returns null and this line throws.
-                this.FindForm().Validate();
+                return this.FindForm().Validate();
             }
+            return true;
         }
 
         #endregion

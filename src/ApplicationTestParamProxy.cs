@@ -643,7 +643,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		//--------------------------------------------------------------
 		IQualifiedDouble[] EnumNumericDefvalue()
 		{
-			// Unlike the other numeric accessors, this dereferences numParam without a null check.
+			if (numParam == null) return null;
 			return numParam.Typicals;
 		}
 		//--------------------------------------------------------------

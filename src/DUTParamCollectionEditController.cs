@@ -185,10 +185,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
             // Proxy and editor are removed before the model item; the model item is still looked
             // up by argIndex, which is unaffected since only the parallel lists shifted.
+            ParamProxy removed = proxies[argIndex];
             proxies.RemoveAt(argIndex);
             ((IParamEditorCollectionUI)uiEditors).RemoveAt(argIndex);
             // ServiceParams のプロパティも削除（子パラメータも消えるはず）
             serviceParams.Remove(serviceParams[argIndex]);
+            removed.Dispose();
         }
 
         // GUI 選択を遷移させる

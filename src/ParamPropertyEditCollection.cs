@@ -687,12 +687,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			if (provider != null)
 			{
-				// Create sets InUse again and brings the panel to Z order 0.
+				// The default panel is hidden; Create sets InUse again and brings the panel to Z order 0.
+				if (this.defaultProvider != null) this.defaultProvider.InUse = false;
 				return provider.Create(argProperty);
 			}
 
-			// A null property, or no match, falls through to the default; the default is not
-			// hidden in the loop above, so it may stay on top of another panel.
+			// A null property, or no match, falls through to the default; the listed panels are
+			// hidden first, so only the default stays in use.
+			foreach (ParamPropertyEditProvider editorProvider in this.List) editorProvider.InUse = false;
 			if (this.defaultProvider != null)
 			{
 				// Bypass the Test Method

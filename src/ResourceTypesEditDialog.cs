@@ -123,9 +123,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				throw new ArgumentException();
 			}
 
-			// The index comes from the form's own Controls rather than the editor panel; for an
-			// editor that is not a direct child it is -1, which RemoveAtImpl rejects.
-			base.RemoveAt(base.Controls.IndexOf(target.Control));
+			// The index comes from the editor panel; for an editor that is not in it, it is -1,
+			// which RemoveAtImpl rejects.
+			base.RemoveAt(this.GetEditorCollection().IndexOf(target.Control));
 		}
 
 		/// <summary>
@@ -138,7 +138,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				throw new ArgumentOutOfRangeException();
 			}
 
+			Control removed = this.GetEditorCollection()[argIndex];
 			this.GetEditorCollection().RemoveAt(argIndex);
+			removed.Dispose();	// a row taken out of the panel is no longer disposed with the dialog
 		}
 
 		/// <summary>
@@ -175,7 +177,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				{
 					Point p = this.basepanel.AutoScrollPosition;
 
-					p.Y = y1;
+					p.Y = y1 - p.Y;	// AutoScrollPosition reads negative and is set as a positive offset
 	
 					this.basepanel.AutoScrollPosition = p;
 				}

@@ -119,6 +119,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // collection.
             this.pageUI.Visible = false;
 
+            // The title pane is bound to the given definition's display again.
+            this.DisplayDefinition_Editor.Dispose();
+            this.DisplayDefinition_Editor = new DisplayDefinitionEditor(argDefinition.Display, this.pageUI.DisplayDefinitionUI);
             this.XYGraph_Editor.Refresh(argDefinition.Graph);
             this.ListDisplay_Editor.Refresh(argDefinition.List);
             this.OutputParams_Editor.Refresh(argDefinition.Scalar);

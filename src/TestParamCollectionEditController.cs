@@ -224,9 +224,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				throw new ArgumentOutOfRangeException();
 			}
 
+			ParamProxy removed = this.proxies[argIndex];
 			this.proxies.RemoveAt(argIndex);
 			this.uiEditors.RemoveAt(argIndex);
 			this.serviceParams.Remove(this.serviceParams[argIndex]);
+			removed.Dispose();
 		}
 
 		public void SelectSingleItem(int index)

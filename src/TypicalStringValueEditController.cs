@@ -73,6 +73,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       } else {
         proxies.Clear();
       }
+      if(editorDialog != null) editorDialog.Dispose();
       editorDialog = new TypicalStringValueEditDialog();
       editorDialog.Owner = parentForm;
       editorDialog.SetItemizer(itemizer);
@@ -126,9 +127,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       } else if(target == 0 && (editorDialog.Count > 1)) {
         editorDialog[target + 1].Focus();
       }
-      // Only the first selected index is used for focus and buttons; the single-selection rule
-      // keeps this list to one entry.
-      for(int i = 0; i < selected.Length; i++) RemoveItem(selected[i]);
+      // Only the first selected index is used for focus and buttons; the indices are removed
+      // from the last one down, so that no removal shifts one still to come.
+      for(int i = selected.Length - 1; i >= 0; i--) RemoveItem(selected[i]);
       if(target == 0 && (editorDialog.Count > 0)) {
         editorDialog[0].Focus();
       }

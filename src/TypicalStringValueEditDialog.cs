@@ -104,7 +104,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
     public override void RemoveAtImpl(int argIndex) {
       if(argIndex < 0) throw new ArgumentOutOfRangeException();
+      Control removed = Values.Controls[argIndex];
       Values.Controls.RemoveAt(argIndex);
+      removed.Dispose();  // a row taken out of the panel is no longer disposed with the dialog
       return ;
     }
 
@@ -130,7 +132,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       // Scrolls only when the moved row falls outside the visible panel height.
       if(top < 0 || (top + target.Height) >= basepanel.Bounds.Height) {
         Point location = basepanel.AutoScrollPosition;
-        location.Y = top;
+        location.Y = top - location.Y;  // AutoScrollPosition reads negative and is set as a positive offset
         basepanel.AutoScrollPosition = location;
       }
       // Tab order is reset to match the new visual order after the move.

@@ -53,10 +53,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// <seealso cref="EventHandler"/>
 		public event CancelEventHandler Completing
 		{
-			// Each handler is wrapped in a new CancelEventHandler, and delegate removal matches by
-			// target and method, so remove still detaches a handler added earlier.
-			add    { dc += new CancelEventHandler(value); }
-			remove { dc -= new CancelEventHandler(value); }
+			// Handlers are combined as given, so removing an equal delegate detaches one added
+			// earlier.
+			add    { dc += value; }
+			remove { dc -= value; }
 		}
 
 		/// <summary>
@@ -130,7 +130,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			}
 
 			// A new dialog is built on every Refresh, so handlers are registered only on this
-			// fresh instance and never twice on the same one.
+			// fresh instance and never twice on the same one; the previous one is released.
+			if (editorDialog != null)
+			{
+				editorDialog.Dispose();
+			}
 			editorDialog = new TypicalValueEditDialog();
 			editorDialog.Owner = parentForm;
 			// SetItemizer or SetMessenger called after Refresh reach only dialogs built by later
@@ -301,9 +305,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				editorDialog[firstSelectedItems + 1].Focus();
 			}
 
-			// Indices come in ascending order, so a second removal would hit a shifted position;
-			// in practice at most one row is selected.
-			for (int i = 0; i < selectedItem.Length; i++)
+			// Indices come in ascending order and are removed from the last one down, so that no
+			// removal shifts one still to come.
+			for (int i = selectedItem.Length - 1; i >= 0; i--)
 			{
 				RemoveItem(selectedItem[i]);
 			}

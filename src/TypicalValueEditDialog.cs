@@ -117,7 +117,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			{
 				throw new ArgumentOutOfRangeException();
 			}
+			Control removed = Values.Controls[argIndex];
 			Values.Controls.RemoveAt(argIndex);
+			removed.Dispose();	// a row taken out of the panel is no longer disposed with the dialog
 		}
 
 		/// <summary>
@@ -150,7 +152,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		  if(bottomY < 0 || bottomY + c.Height >= this.basepanel.Bounds.Height)
 		  {
 			Point p = this.basepanel.AutoScrollPosition;
-			p.Y = bottomY;
+			p.Y = bottomY - p.Y;	// AutoScrollPosition reads negative and is set as a positive offset
 			this.basepanel.AutoScrollPosition = p;
 		  }
 

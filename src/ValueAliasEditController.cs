@@ -47,6 +47,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			if (proxies==null)	proxies = new ParamProxyCollection();
 			else				proxies.Clear();
+			if (editorDialog!=null)	editorDialog.Dispose();
 			editorDialog = new ValueAliasEditDialog();
 			editorDialog.Owner = parentForm;
 			editorDialog.SetItemizer(itemizer);
@@ -129,9 +130,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// removed.
 			if (index>0)                                   editorDialog[index-1].Focus();
 			if (index==0 && editorDialog.Count>1)          editorDialog[index+1].Focus();
-			// Removing one index shifts later rows down, so with several selected rows later
-			// indices point one place further on.
-			for(int i=0; i<selIndices.Length; i++)	RemoveItem(selIndices[i]);
+			// Removing one index shifts later rows down, so several selected rows are removed from
+			// the last one up.
+			for(int i=selIndices.Length-1; i>=0; i--)	RemoveItem(selIndices[i]);
 			if (index==0 && editorDialog.Count>0)          editorDialog[0].Focus();
 			// After deleting row 0 the new first row stays selected; otherwise the row above
 			// becomes the target.

@@ -97,7 +97,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
 		public override void RemoveAtImpl(int argIndex) {
 			if (argIndex<0)	throw new ArgumentOutOfRangeException();
+			Control removed = Values.Controls[argIndex];
 			Values.Controls.RemoveAt(argIndex);
+			removed.Dispose();	// a row taken out of the panel is no longer disposed with the dialog
 		}
 
 		public override void MoveToImpl(int argSrcIndex, int argDstIndex) {
@@ -118,7 +120,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			// edge.
 			if (location<0 || location+srcControl.Height>=basepanel.Bounds.Height) {
 				Point  point     = basepanel.AutoScrollPosition;
-				point.Y          = location;
+				point.Y          = location - point.Y;	// read negative, set as a positive offset
 				basepanel.AutoScrollPosition = point;
 			}
 			// Tab order follows the new visual order.

@@ -135,6 +135,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			// A new dialog is built and rewired, and the row proxies are rebuilt from the new
 			// model so indices match the new rows.
+			dialog.Dispose();
 			dialog = new VectorAliasEditDialog();
 			dialog.Owner = parentForm;
 			dialog.SetItemizer(itemizer);
@@ -260,7 +261,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			if(index > 0)dialog[index - 1].Focus();
 			if(index == 0 && dialog.Count > 1)dialog[index + 1].Focus();
 
-			for(int i = 0; i < inds.Length; i++)
+			for(int i = inds.Length - 1; i >= 0; i--)
 			{
 				RemoveItem(inds[i]);
 			}
@@ -326,7 +327,18 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				}
 
 				//Ok と Cancel の両方に対して Invoke し, Completing ワーニング抑制のために Fallback 空メソッドをハンドルする.
-				dg.Invoke(this, new CancelEventArgs(false));
+				CancelEventArgs completing = new CancelEventArgs(false);
+				dg.Invoke(this, completing);
+				// A subscriber that cancels keeps the dialog open, and the rows added above leave
+				// the model again.
+				if(completing.Cancel)
+				{
+					for(int i = 0; i < added.Count; i++)
+					{
+						proxy.RemoveValue(new Descriptor(((VectorAliasEditor)added[i]).Symbol));
+					}
+					args.Cancel = true;
+				}
 			}
 			catch( NlsException nls )
 			{

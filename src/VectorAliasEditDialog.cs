@@ -161,7 +161,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			if(argIndex < 0)
 				throw new ArgumentOutOfRangeException();
 
+			Control removed = GetEditorCollection()[argIndex];
 			GetEditorCollection().RemoveAt(argIndex);
+			removed.Dispose();	// a row taken out of the panel is no longer disposed with the dialog
 		}
 
 		public override void MoveToImpl(int argSrcIndex, int argDstIndex)
@@ -193,7 +195,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			if( ( y < 0 ) || ( y + control.Height >= basepanel.Bounds.Height ) )
 			{
 				Point position = basepanel.AutoScrollPosition;
-				position.Y = y;
+				position.Y = y - position.Y;	// AutoScrollPosition reads negative and is set as a positive offset
 
 				basepanel.AutoScrollPosition = position;
 			}
