@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Agilent.B1500.DataModels;
 using Agilent.B1500.Test.Creation.ApplicationTest;
 using Xunit;
 
@@ -157,6 +158,21 @@ namespace ApplicationTest.Tests
 			Assert.Equal(new[] { (value == "abc" ? "0" : value) + " LOW" }, InDialog<ValueAliasEditDialog>(Editor, "buttonSymbolEdit", d => { }));
 		}
 
+		int told;
+
+		void Told(object sender, System.ComponentModel.CancelEventArgs e) { told++; }
+
+		[Fact]
+		public void ATypicalValuesHandlerRemovedAgainIsNotToldOfTheClose()
+		{
+			TypicalValueEditController typicals = new TypicalValueEditController(new IQualifiedDouble[0], 3, 1E-3, PhysicalUnit.Parse("V"), window);
+			typicals.Completing += Told;
+			typicals.Completing -= Told;
+			Gui.WhenShown<TypicalValueEditDialog>(d => Click(d, "buttonClose"));
+			typicals.Invoke();
+			Assert.Equal(0, told);
+		}
+
 		[Theory]
 		[InlineData("buttonTypicalEdit", typeof(TypicalValueEditDialog))]
 		[InlineData("buttonSymbolEdit", typeof(ValueAliasEditDialog))]
@@ -176,6 +192,7 @@ namespace ApplicationTest.Tests
 			Assert.Equal("NumericParamPropertyEditor", shown());
 			Gui.Type(Gui.Find<Control>(Row, "comboBox_Type"), "String");
 			Assert.Equal("StringParamPropertyEditor", shown());
+			Assert.Empty(((Agilent.B1500.GuiModels.NumericProxy)((TestParamEditor)Row).Proxy.NumDefvalueProxy).Enumerate());
 			Click(Pane, "button_Delete");
 			Assert.Equal("DefaultParamPropertyEditor", shown());
 		}

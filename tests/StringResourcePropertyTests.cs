@@ -110,6 +110,19 @@ namespace ApplicationTest.Tests
 			Assert.Empty(gui.Messages.Texts);
 		}
 
+		[Fact]
+		public void ARowRemovedFromTheResourceTypesDialogLeavesIt()
+		{
+			Gui.Type(Gui.Find<Control>(Row, "comboBox_Type"), "Resource");
+			string[] rows = NumericPropertyTests.InDialog<ResourceTypesEditDialog>(Editor<ResourceParamPropertyEditor>(), "buttonEdit", d =>
+			{
+				Gui.Find<Button>(d, "button_Add").PerformClick();
+				SetType(d, 1, "CMU");
+				d.Remove((Agilent.B1500.GuiModels.Composition.IParamEditorUI)Gui.Find<Control>(d, "basepanel").Controls[0]);
+			});
+			Assert.Equal(new[] { "CMU" }, rows);
+		}
+
 		[Theory]
 		[InlineData("SMU", false, "SMU", "SMU1 SMU2 SMU3 SMU4")]
 		[InlineData(null, true, "", "SMU1 SMU2 SMU3 SMU4 CMU1 GNDU")]

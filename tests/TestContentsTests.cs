@@ -85,5 +85,16 @@ namespace ApplicationTest.Tests
 			Application.DoEvents();
 			Assert.True(Gui.MenuItem(window, "menuDebug_Run").Enabled);
 		}
+
+		[Fact]
+		public void AContentsControlPutInPlaceOfAnotherTakesItsPlace()
+		{
+			TestCreationForm first = gui.New(), second = gui.New();
+			Contents(first);
+			Contents(second);
+			Control put = second.EditorUI.TestContentsUI;
+			first.EditorUI.TestContentsUI = put;
+			Assert.Equal(new[] { put }, Gui.Find<TabPage>(first, "TestContentsTabPage").Controls.Cast<Control>());
+		}
 	}
 }

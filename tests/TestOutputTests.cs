@@ -121,5 +121,20 @@ namespace ApplicationTest.Tests
 			Assert.Equal(new[] { "The name \"Vector1\" is used more than once." }, gui.Messages.Texts);
 			Assert.DoesNotContain(Application.OpenForms.OfType<AnalysisParamSetupForm>(), f => f.Visible);
 		}
+
+		[Fact]
+		public void APageRefreshedWithAnotherAnalysisWritesItsTitleAllocationThere()
+		{
+			IAnalysisDefinition first = gui.Fixture.CreateDefinition().Analysis, second = gui.Fixture.CreateDefinition().Analysis;
+			TestOutputPageUI page = new TestOutputPageUI();
+			gui.Host.Controls.Add(page);
+			TestOutputPageController controller = new TestOutputPageController(page, first);
+			controller.SetItemizer(new Agilent.B1500.GuiModels.ItemizerBase());
+			controller.Refresh(second);
+			Gui.Type(Gui.Find<Control>(page, "comboBox_MultipleAllocation"), "Append");
+			Gui.Find<CheckBox>(page, "checkBox_UseOutputParam").Focus();	// the combo is alone in its parent, so Type cannot leave it
+			Assert.Equal("Append", second.Display.MultipleAllocation.Name);
+			Assert.NotEqual("Append", first.Display.MultipleAllocation.Name);
+		}
 	}
 }

@@ -138,5 +138,39 @@ namespace ApplicationTest.Tests
 			Gui.Type(Gui.Find<Control>(editor, field), text);
 			Assert.StartsWith("The value 0 ", gui.Messages.Texts.Single());
 		}
+
+		[Fact]
+		public void SeveralSelectedSymbolsAreDeletedTogetherAndACancellingSubscriberKeepsTheDialogOpen()
+		{
+			TestCreationForm window = gui.New();
+			NewVector(window);
+			TestParamEditor row = (TestParamEditor)Gui.Find<Control>(Gui.All(window).OfType<TestParamCollectionEditPane>().Single(), "editors").Controls[0];
+			VectorParamPropertyProxy proxy = (VectorParamPropertyProxy)row.Proxy.Property;
+			VectorAliasEditController symbols = new VectorAliasEditController(proxy, window);
+			symbols.SetMessenger(gui.Messages);
+			bool cancel = true, stayedOpen = false;
+			symbols.Completing += (s, e) => e.Cancel = cancel;
+			string[] left = null;
+			Gui.WhenShown<VectorAliasEditDialog>(d =>
+			{
+				foreach (string name in new[] { "B", "C" })
+				{
+					Press(d, "button_Add");
+					Gui.Type(Gui.Find<Control>(Rows(d).Last(), "textBoxAlias"), name);
+				}
+				for (int index = 0; index < 3; index++) Gui.Find<RadioButton>(Rows(d)[index], "radioButton_Selected").Checked = index < 2;
+				Press(d, "button_Delete");
+				left = Rows(d).Select(r => Gui.Find<Control>(r, "textBoxAlias").Text).ToArray();
+				Press(d, "buttonClose");
+				stayedOpen = d.Visible;
+				cancel = false;
+				Press(d, "buttonClose");
+			});
+			symbols.Invoke();
+			Assert.Equal(new[] { "C" }, left);
+			Assert.True(stayedOpen);
+			Assert.Empty(gui.Messages.Texts);
+			Assert.Equal("C", string.Join(",", Enumerable.Range(0, proxy.Values.Count).Select(i => proxy.Values[i].Name)));
+		}
 	}
 }

@@ -118,5 +118,20 @@ namespace ApplicationTest.Tests
 			Assert.Equal("CH1,NEW,CH2", names);
 			Assert.Empty(gui.Messages.Texts);
 		}
+
+		[Fact]
+		public void SeveralSelectedChannelsAreDeletedTogether()
+		{
+			string names = null;
+			Channels(NewWaveform(gui), d =>
+			{
+				Add(d, "CH1"); Add(d, "CH2"); Add(d, "CH3");
+				for (int row = 0; row < 3; row++) Gui.Find<RadioButton>(Rows(d)[row], "radioButton_Selected").Checked = row < 2;
+				Press(d, "button_Delete");
+				names = Names(d);
+				Press(d, "buttonClose");
+			});
+			Assert.Equal("CH3", names);
+		}
 	}
 }
