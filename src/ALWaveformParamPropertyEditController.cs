@@ -78,7 +78,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 proxies.Clear();
             }
             // A new dialog is created each time, and the handlers below are attached to that new
-            // instance only.
+            // instance only; the previous one is released.
+            if (editorDialog != null) editorDialog.Dispose();
             editorDialog = new ALWaveformResourceEditDialog();
             editorDialog.SetItemizer(itemizer);
             editorDialog.SetMessenger(messenger);

@@ -34,8 +34,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		private event ParamEditEventHandler editorAdded
 		{
-		  	add    { dd += new ParamEditEventHandler(value); }
-		  	remove { dd -= new ParamEditEventHandler(value); }
+		  	add    { dd += value; }
+		  	remove { dd -= value; }
 		}
 
 		private ParamEditEventHandler dd = new ParamEditEventHandler(Fallback);
