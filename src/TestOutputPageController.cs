@@ -111,6 +111,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 throw new ArgumentNullException();
             }
 
+            // Another definition's display gets its own title pane binding; the constructor's
+            // first Refresh and the page's later visits pass the same definition and keep it.
+            if (argDefinition != this.abs)
+            {
+                this.DisplayDefinition_Editor.Dispose();
+                this.DisplayDefinition_Editor = new DisplayDefinitionEditor(argDefinition.Display, this.pageUI.DisplayDefinitionUI);
+            }
+
             // Re-point the auto reference and the cached definition first; the keypad queries and
             // the analysis dialog read this.abs.
             this.RenewAutoRef(this.abs = argDefinition);
@@ -119,9 +127,6 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // collection.
             this.pageUI.Visible = false;
 
-            // The title pane is bound to the given definition's display again.
-            this.DisplayDefinition_Editor.Dispose();
-            this.DisplayDefinition_Editor = new DisplayDefinitionEditor(argDefinition.Display, this.pageUI.DisplayDefinitionUI);
             this.XYGraph_Editor.Refresh(argDefinition.Graph);
             this.ListDisplay_Editor.Refresh(argDefinition.List);
             this.OutputParams_Editor.Refresh(argDefinition.Scalar);
