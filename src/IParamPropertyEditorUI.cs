@@ -1,8 +1,18 @@
 using System;
 using System.Windows.Forms;
+using Agilent.B1500.GuiModels;
 
 namespace Agilent.B1500.Test.Creation.ApplicationTest
 {
+	#region [IParamPropertyEditorUI]
+	/// <summary>
+	/// UI of a property panel that edits nothing of its own, such as the default (empty) panel.
+	/// </summary>
+	public interface IParamPropertyEditorUI : IParamPropertyEditorUIManipulator, IParamPropertyEditorUIEvent, IItemizing, IMessaging
+	{
+	}
+	#endregion
+
 	#region [IParamPropertyEditorUIManipulator]
 	/// <summary>
 	/// メソッド(メソッドパラメータ)のプロパティを操作するインターフェースです。

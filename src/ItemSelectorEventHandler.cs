@@ -1,6 +1,6 @@
 namespace Agilent.B1500.Test.Creation.ApplicationTest
 {
-	#region [ItemSelectorEventArgs]
+	#region [ItemSelectorEventHandler]
 	/// <summary>
 	/// ItemSelector に発生するイベント引数に関するデリゲートです.
 	/// </summary>
