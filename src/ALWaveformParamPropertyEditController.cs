@@ -136,12 +136,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
         public void SetItemizer(IItemizer itemizer) {
             this.itemizer = itemizer;
-            ((IItemizing)gui).SetItemizer(itemizer);
+            gui.SetItemizer(itemizer);
         }
 
         public void SetMessenger(IMessenger messenger) {
             this.messenger = messenger;
-            ((IMessaging)gui).SetMessenger(messenger);
+            gui.SetMessenger(messenger);
         }
 
         #region IALWaveformParamPropertyEditController handlers
@@ -167,9 +167,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             proxies.Add(argProxy);
             // The index returned by the dialog is taken to match the position in proxies, since
             // both lists append at the end.
-            int index = editorDialog.Add(argProxy);
-
-            return index;
+            return editorDialog.Add(argProxy);
         }
 
         private void RemoveItem(int argIndex)
@@ -203,7 +201,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
          *	Event handlers.
          *
          */
-        private void editorDialog_Item_Clicked(object sender, ParamEditEventArgs target) {
+        private void editorDialog_Item_Clicked(object sender, ParamEditEventArgs e) {
           
             int[] selectedIndices = editorDialog.SelectedIndices;
             if (selectedIndices.Length == 0) {
@@ -343,7 +341,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // delete depreciated fragment from ALWaveform
             for (int i = this.proxy.ChannelList.Count - 1; i >= 0; --i)
             {
-                IResourceDescriptor tmpDesc = this.proxy.ChannelList[i].Channel;
+                IResourceDescriptor channelDesc = this.proxy.ChannelList[i].Channel;
                 bool isUseful = false;
                 for (int j = 0; j < proxies.Count; ++j)
                 {
@@ -352,7 +350,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                     if (proxyDesc == null)
                         continue;
 
-                    if (proxyDesc.Equals(tmpDesc))
+                    if (proxyDesc.Equals(channelDesc))
                     {
                         isUseful = true;
                         break;
@@ -360,7 +358,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 }
                 if (!isUseful)
                 {
-                    this.proxy.ChannelList.RemoveAt(this.proxy.ChannelList.IndexOf(tmpDesc));
+                    this.proxy.ChannelList.RemoveAt(this.proxy.ChannelList.IndexOf(channelDesc));
                 }
             }
             #endregion
