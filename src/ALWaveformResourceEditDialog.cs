@@ -144,7 +144,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			// Tab order is reset to the new visual order; non-editor controls keep theirs.
 			for (int i = 0; i < this.GetEditorCollection().Count; i++)
 			{
-				if (!(this.GetEditorCollection()[i] as Control is ALWaveformResourceEditor))
+				if (!(this.GetEditorCollection()[i] is ALWaveformResourceEditor))
 				{
 					continue;
 				}
@@ -271,16 +271,16 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		/// @param sender
 		/// @param args
 		/// </summary>
-		private void newEditor_Item_Clicked(object sender, ParamEditEventArgs target)
+		private void newEditor_Item_Clicked(object sender, ParamEditEventArgs args)
 		{
 			// Each radio button sits in its own editor, so WinForms grouping does not clear the
 			// others. This loop keeps exactly the clicked row selected before forwarding the
 			// click.
 			for (int i = 0; i < this.GetEditorCollection().Count; i++)
 			{
-				this.GetEditor(i).Selected = (i == GetEditorCollection().IndexOf(target.Target.Control));
+				this.GetEditor(i).Selected = (i == GetEditorCollection().IndexOf(args.Target.Control));
 			}
-			OnItemClicked(target);
+			OnItemClicked(args);
 		}
 		#endregion
 
@@ -302,7 +302,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		{
 			ParamEditSortEventArgs eventArgs = new ParamEditSortEventArgs();
 			// Up is sent as Direction 1 and Down as Direction 2.
-			eventArgs.Direction = 1;
+			eventArgs.Direction = ParamEditorDirection.Up;
 			this.OnSortItem(eventArgs);
 		}
 		
@@ -312,7 +312,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		protected override void button_Down_Click (object sender, System.EventArgs args)
 		{
 			ParamEditSortEventArgs eventArgs = new ParamEditSortEventArgs();
-			eventArgs.Direction = 2;
+			eventArgs.Direction = ParamEditorDirection.Down;
 			this.OnSortItem(eventArgs);
 		}
 		#region ƒCƒxƒ“ƒgä‚ñ‚¿ƒ‰ˆ——p‚Ì‚ê‚È
@@ -334,14 +334,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
 			// Count already includes the new control, so the previous row is at Count - 2. With
 			// three rows of height 32, the new one goes below index 1, at Top 64.
-			int index = GetEditorCollection().Count;
-			if (index == 1)
+			int count = GetEditorCollection().Count;
+			if (count == 1)
 			{
 				args.Control.Location = new Point(0, 0);
 			}
 			else
 			{
-				args.Control.Location = new Point(0, GetEditorCollection()[index - 2].Top + GetEditorCollection()[index - 2].Height);
+				args.Control.Location = new Point(0, GetEditorCollection()[count - 2].Top + GetEditorCollection()[count - 2].Height);
 			}
 			this.onEditorAdded(this, new ParamEditEventArgs(args.Control as IParamEditorUI));
 		}
@@ -377,7 +377,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			this.Close();
 		}
 
-		private static void Fallback(object sender, ParamEditEventArgs target) {}
+		private static void Fallback(object sender, ParamEditEventArgs args) {}
 
 		#endregion
 		#endregion
@@ -514,17 +514,17 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		/// <summary>
 		/// These explicit members forward to the inherited public Add, RemoveAt and MoveTo.
 		/// </summary>
-		int IParamEditorCollectionUI.Add(ParamProxy e)
+		int IParamEditorCollectionUI.Add(ParamProxy argProxy)
 		{
-			return this.Add(e);
+			return this.Add(argProxy);
 		}
-		void IParamEditorCollectionUI.RemoveAt(int e)
+		void IParamEditorCollectionUI.RemoveAt(int argIndex)
 		{
-			this.RemoveAt(e);
+			this.RemoveAt(argIndex);
 		}
-		void IParamEditorCollectionUI.MoveTo(int e,int v)
+		void IParamEditorCollectionUI.MoveTo(int argSrcIndex,int argDstIndex)
 		{
-			this.MoveTo(e,v);
+			this.MoveTo(argSrcIndex,argDstIndex);
 		}
 		#endregion
 		private System.ComponentModel.IContainer components;
