@@ -67,7 +67,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		{
 			if (value != null)
 			{
-				ValueFieldProvider svp = null;
+				ValueFieldProvider matchedProvider = null;
 
 				// Each matching provider gets its field enabled and the rest are disabled; if
 				// several match, the last one is used.
@@ -75,7 +75,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				{
 					if (provider.Test(value))
 					{
-						svp = provider;
+						matchedProvider = provider;
 						provider.FieldEnabled = true;
 					}
 					else
@@ -84,36 +84,36 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 					}
 				}
 
-				Control pfield;
+				Control cachedField;
 
 				Control pluginField = null;
 				foreach (IObjectGuiMediatorProvider provider in pluginValueFieldProviders)
 				{
 					// Plug-in fields are created once per provider and cached, so the same control
 					// is returned on later calls.
-					pfield = pluginValueFieldCache[provider] as Control;
+					cachedField = pluginValueFieldCache[provider] as Control;
 
 					if (provider.Test(value))
 					{
-						if (pfield == null)
+						if (cachedField == null)
 						{
-							pfield = (Control) provider.Create(value).Gui;
-							pluginValueFieldCache[provider] = pfield;
+							cachedField = (Control) provider.Create(value).Gui;
+							pluginValueFieldCache[provider] = cachedField;
 						}
 
-						pluginField = pfield;
+						pluginField = cachedField;
 						pluginField.Enabled = true;
 					}
 					else
 					{
 						// A cached plug-in field that does not match this parameter is disabled
 						// rather than thrown away.
-						if (pfield != null) pfield.Enabled = false;
+						if (cachedField != null) cachedField.Enabled = false;
 					}
 				}
-				if (svp != null)
+				if (matchedProvider != null)
 				{
-					return (Control)svp.GetField(value);
+					return matchedProvider.GetField(value);
 				}
 				if (pluginField != null)
 				{
