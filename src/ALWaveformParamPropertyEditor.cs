@@ -150,10 +150,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// </summary>
         void IEditMenu.Select()
         {
-            EventArgs args = new EventArgs();
             if (buttonResourceEdit.Focused)
             {
-                OnALWaveformResourceEditInvoked(args);
+                OnALWaveformResourceEditInvoked(new EventArgs());
             }
         }
 

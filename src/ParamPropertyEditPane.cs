@@ -93,8 +93,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		/// </summary>
 		protected override void OnLoad(EventArgs e) {
 			base.OnLoad (e);
-			FieldSetTraits ft = new FieldSetTraits();
-			ft.ApplyTo(basepanel);
+			new FieldSetTraits().ApplyTo(basepanel);
 		}
 
 		/// <summary>

@@ -74,8 +74,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			// Traits are applied in OnLoad, after the designer layout, so they are not overwritten
 			// by resource settings.
-			FieldSetTraits traits = new FieldSetTraits();
-			traits.ApplyTo(basepanel);
+			new FieldSetTraits().ApplyTo(basepanel);
 		}
 
 		protected override void Dispose( bool disposing ) {
