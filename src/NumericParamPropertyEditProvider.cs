@@ -12,8 +12,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
 		public NumericParamPropertyEditProvider( INumericParamPropertyEditorUI argUI ){
 			ui = argUI;
-			( (IParamPropertyEditorUIManipulator) ui).Visible = true;
-			( (IParamPropertyEditorUIManipulator) ui).Z_Order = 99;
+			ui.Visible = true;
+			ui.Z_Order = 99;
 		}
 
 		public override bool InUse {
@@ -30,12 +30,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 				else {
 					inuse = value;
 					if(value) {
-						( (IParamPropertyEditorUIManipulator) editor.UI).Z_Order = 0;
-						( (IParamPropertyEditorUIManipulator) editor.UI).Visible = true;
+						editor.UI.Z_Order = 0;
+						editor.UI.Visible = true;
 					}
 					else{
-						( (IParamPropertyEditorUIManipulator) editor.UI).Z_Order = 99;
-						( (IParamPropertyEditorUIManipulator) editor.UI).Visible = false;
+						editor.UI.Z_Order = 99;
+						editor.UI.Visible = false;
 					}
 				}
 			}
