@@ -57,13 +57,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		public void SetItemizer( IItemizer argItemizer )
 		{
-			((Agilent.B1500.GuiModels.IItemizing)ui).SetItemizer( argItemizer );
+			this.ui.SetItemizer( argItemizer );
 			this.itemizer = argItemizer;
 		}
 
 		public void SetMessenger( IMessenger argMessenger )
 		{
-			((Agilent.B1500.GuiModels.IMessaging)ui).SetMessenger( argMessenger );
+			this.ui.SetMessenger( argMessenger );
 			this.messenger = argMessenger;
 		}
 
