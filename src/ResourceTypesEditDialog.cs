@@ -157,7 +157,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			this.GetEditorCollection().SetChildIndex(this.GetEditorCollection()[argSrcIndex], argDstIndex);
 
-			Control obj = this.GetEditorCollection()[argDstIndex];
+			Control moved = this.GetEditorCollection()[argDstIndex];
 
 			// Rows are restacked from the current scroll offset, which is zero or negative, so
 			// positions stay consistent with the scrolled view.
@@ -169,15 +169,15 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			}
 
 			{
-				int y1 = obj.Location.Y;
+				int top = moved.Location.Y;
 
 				// The panel scrolls only when the moved row lies partly outside the visible area,
-				// either above it (y < 0) or reaching past its bottom.
-				if (y1 < 0 || y1 + obj.Height >= this.basepanel.Bounds.Height)
+				// either above it (top < 0) or reaching past its bottom.
+				if (top < 0 || top + moved.Height >= this.basepanel.Bounds.Height)
 				{
 					Point p = this.basepanel.AutoScrollPosition;
 
-					p.Y = y1 - p.Y;	// AutoScrollPosition reads negative and is set as a positive offset
+					p.Y = top - p.Y;	// AutoScrollPosition reads negative and is set as a positive offset
 	
 					this.basepanel.AutoScrollPosition = p;
 				}
@@ -195,7 +195,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				}
 			}
 
-			obj.Focus();
+			moved.Focus();
 		}
 
 		/// <summary>
@@ -519,19 +519,19 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// Explicit interface members forward to the base class so that its public Add, RemoveAt
 		/// and MoveTo logic runs before the Impl overrides.
 		/// </summary>
-		int IParamEditorCollectionUI.Add(ParamProxy e)
+		int IParamEditorCollectionUI.Add(ParamProxy argProxy)
 		{
-			return base.Add(e);
+			return base.Add(argProxy);
 		}
 
-		void IParamEditorCollectionUI.RemoveAt(int e)
+		void IParamEditorCollectionUI.RemoveAt(int argIndex)
 		{
-			base.RemoveAt(e);
+			base.RemoveAt(argIndex);
 		}
 
-		void IParamEditorCollectionUI.MoveTo(int e, int v)
+		void IParamEditorCollectionUI.MoveTo(int argSrcIndex, int argDstIndex)
 		{
-			base.MoveTo(e,v);
+			base.MoveTo(argSrcIndex,argDstIndex);
 		}
 
 		private IItemizer itemizer;
