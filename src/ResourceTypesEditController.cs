@@ -67,13 +67,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			for (int i=0; i<this.dialog.Count; i++)
 			{
-				ResourceQualifier r = this.dialog[i].Proxy.Qualifier as ResourceQualifier;
+				ResourceQualifier qualifier = this.dialog[i].Proxy.Qualifier as ResourceQualifier;
 
 				// Duplicate choices collapse to one entry, keeping the first occurrence and its
 				// order.
-				if (!selection.Contains(r))
+				if (!selection.Contains(qualifier))
 				{
-					selection.Add(r);
+					selection.Add(qualifier);
 				}
 			}
 
