@@ -13,9 +13,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			return argParameter is INumericParameter;
 		}
 		public override ParamPropertyProxy Create(IParameter argParameter) {
-			INumericParameter np = argParameter as INumericParameter;
-			if( np != null ) {
-				return new NumericParamPropertyProxy(np);
+			INumericParameter parameter = argParameter as INumericParameter;
+			if( parameter != null ) {
+				return new NumericParamPropertyProxy(parameter);
 			}
 			// Any other parameter, including null, yields null.
 			return null;

@@ -41,10 +41,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         {
             // A non-string parameter yields null rather than an exception, so callers must check
             // the result.
-            IStringParameter istr = argParameter as IStringParameter;
-            if (istr != null)
+            IStringParameter parameter = argParameter as IStringParameter;
+            if (parameter != null)
             {
-                return new StringParamPropertyProxy(istr);
+                return new StringParamPropertyProxy(parameter);
             }
             return null;
         }
