@@ -80,7 +80,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       editorDialog.SetMessenger(messenger);
       // Add data
       for(int i = 0, count = argParam.Length; i < count; i++) {
-        int index = AddItem(new TypicalStringValueProxy(argParam[i]));
+        AddItem(new TypicalStringValueProxy(argParam[i]));
       }
       // Nothing is selected yet, so -1 disables Delete, Up and Down.
       UpdateButtonEnabled(-1);
