@@ -55,15 +55,15 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		{
 			// Handlers are combined as given, so removing an equal delegate detaches one added
 			// earlier.
-			add    { dc += value; }
-			remove { dc -= value; }
+			add    { completing += value; }
+			remove { completing -= value; }
 		}
 
 		/// <summary>
-		/// Starts with an empty handler so HandleCompletion can invoke dc without a null check when
-		/// nobody has subscribed.
+		/// Starts with an empty handler so HandleCompletion can invoke completing without a null check
+		/// when nobody has subscribed.
 		/// </summary>
-		private CancelEventHandler dc = new CancelEventHandler(Fallback);
+		private CancelEventHandler completing = new CancelEventHandler(Fallback);
 				#endregion
 
 				#region Attribute
@@ -197,8 +197,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// A new row starts at zero, using the editor's digits and resolution.
 			QualifiedDouble param = new QualifiedDouble(0, digits, resolution, new ValidValidityQualifier());
 
-			int result = AddItem(new TypicalValueProxy(param, "" + unit));
-			return result;
+			return AddItem(new TypicalValueProxy(param, "" + unit));
 		}
 
 		/// <summary>
@@ -263,16 +262,16 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		#endregion
 
 		#region Delegate
-		private void editorDialog_Item_Clicked(object sender,ParamEditEventArgs target)
+		private void editorDialog_Item_Clicked(object sender,ParamEditEventArgs e)
 		{
 			// Clicking a row deselects the others in the dialog, so the first selected index is
 			// the clicked row.
-			int[] selectedItem = editorDialog.SelectedIndices;
-			if (selectedItem.Length == 0)
+			int[] selectedIndices = editorDialog.SelectedIndices;
+			if (selectedIndices.Length == 0)
 			{
 				return;
 			}
-			UpdateButtonEnabled(selectedItem[0]);
+			UpdateButtonEnabled(selectedIndices[0]);
 		}
 
 		private void editorDialog_AddItem(object sender, ParamEditEventArgs e)
@@ -285,65 +284,65 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		private void editorDialog_DeleteItem(object sender, ParamEditEventArgs e)
 		{
-			int[] selectedItem = editorDialog.SelectedIndices;
+			int[] selectedIndices = editorDialog.SelectedIndices;
 			
-			if(selectedItem.Length == 0)
+			if(selectedIndices.Length == 0)
 			{
 				return;
 			}
 			// Focus moves before removal so it never stays on a row being deleted.
-			int firstSelectedItems = selectedItem[0];
+			int firstSelectedIndex = selectedIndices[0];
 			
 			// set focus on the previous one if exist
-			if (firstSelectedItems > 0)
+			if (firstSelectedIndex > 0)
 			{
-				editorDialog[firstSelectedItems - 1].Focus();
+				editorDialog[firstSelectedIndex - 1].Focus();
 			}
 			// set focus on the following one if the zeroth will be deleted
-			if(firstSelectedItems == 0 && editorDialog.Count > 1)
+			if(firstSelectedIndex == 0 && editorDialog.Count > 1)
 			{
-				editorDialog[firstSelectedItems + 1].Focus();
+				editorDialog[firstSelectedIndex + 1].Focus();
 			}
 
 			// Indices come in ascending order and are removed from the last one down, so that no
 			// removal shifts one still to come.
-			for (int i = selectedItem.Length - 1; i >= 0; i--)
+			for (int i = selectedIndices.Length - 1; i >= 0; i--)
 			{
-				RemoveItem(selectedItem[i]);
+				RemoveItem(selectedIndices[i]);
 			}
 			// set focus on the first one if the zeroth was deleted and items remain
-			if (firstSelectedItems == 0 && editorDialog.Count > 0)
+			if (firstSelectedIndex == 0 && editorDialog.Count > 0)
 			{
 				editorDialog[0].Focus();
 			}
 			// update the enableness of buttons
-			UpdateButtonEnabled(((firstSelectedItems == 0) && (editorDialog.Values.Count > 0)) ? firstSelectedItems : firstSelectedItems - 1);
+			UpdateButtonEnabled(((firstSelectedIndex == 0) && (editorDialog.Values.Count > 0)) ? firstSelectedIndex : firstSelectedIndex - 1);
 		}
 
 		private void editorDialog_SortItem(object sender, ParamEditSortEventArgs e)
 		{
-			int[] selectedItem = editorDialog.Values.SelectedIndices;
+			int[] selectedIndices = editorDialog.Values.SelectedIndices;
 			
-			if(selectedItem.Length < 1)
+			if(selectedIndices.Length < 1)
 			{
 				return;
 			}
-			int firstSelectedItems = selectedItem[0];
+			int firstSelectedIndex = selectedIndices[0];
 			// Up and Down buttons are only enabled when the move stays in range.
 			if(e.Direction == SortDirectionUp)
 			{
 				// The dialog and the proxy collection must move identically so the values returned
 				// on close keep the shown order.
-				editorDialog.Values.MoveTo(firstSelectedItems, firstSelectedItems - 1);
-				proxies.MoveTo(firstSelectedItems, firstSelectedItems - 1);
-				UpdateButtonEnabled(firstSelectedItems - 1);
+				editorDialog.Values.MoveTo(firstSelectedIndex, firstSelectedIndex - 1);
+				proxies.MoveTo(firstSelectedIndex, firstSelectedIndex - 1);
+				UpdateButtonEnabled(firstSelectedIndex - 1);
 			}
 
 			if(e.Direction == SortDirectionDown)
 			{
-				editorDialog.Values.MoveTo(firstSelectedItems, firstSelectedItems + 1);
-				proxies.MoveTo(firstSelectedItems, firstSelectedItems + 1);
-				UpdateButtonEnabled(firstSelectedItems + 1);
+				editorDialog.Values.MoveTo(firstSelectedIndex, firstSelectedIndex + 1);
+				proxies.MoveTo(firstSelectedIndex, firstSelectedIndex + 1);
+				UpdateButtonEnabled(firstSelectedIndex + 1);
 			}
 		}
 
@@ -359,7 +358,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			// The same CancelEventArgs is passed on, so a subscriber setting Cancel keeps the
 			// dialog open.
-			dc(this, args);
+			completing(this, args);
 		}
 
 		private static void Fallback(object sender, CancelEventArgs args) {}
