@@ -29,16 +29,16 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		private System.Windows.Forms.Button buttonClose;
 
 		/// <summary>
-		/// Private event wrapping dd; the public EditorAdded goes through it, and Fallback lets
-		/// OnEditorAdded invoke dd without a null check.
+		/// Private event wrapping editorAddedHandler; the public EditorAdded goes through it, and
+		/// Fallback lets OnEditorAdded invoke editorAddedHandler without a null check.
 		/// </summary>
 		private event ParamEditEventHandler editorAdded
 		{
-		  	add    { dd += value; }
-		  	remove { dd -= value; }
+		  	add    { editorAddedHandler += value; }
+		  	remove { editorAddedHandler -= value; }
 		}
 
-		private ParamEditEventHandler dd = new ParamEditEventHandler(Fallback);
+		private ParamEditEventHandler editorAddedHandler = new ParamEditEventHandler(Fallback);
 		private static void Fallback(object sender, ParamEditEventArgs e) {}
 
 		/// <summary>
@@ -147,12 +147,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		  }        
 
 		  // if it is not shown entirely, scroll to the location of the item
-		  int bottomY = c.Location.Y;
+		  int top = c.Location.Y;
 		  // Scrolls only when the moved row is above the view or reaches past the panel bottom.
-		  if(bottomY < 0 || bottomY + c.Height >= this.basepanel.Bounds.Height)
+		  if(top < 0 || top + c.Height >= this.basepanel.Bounds.Height)
 		  {
 			Point p = this.basepanel.AutoScrollPosition;
-			p.Y = bottomY - p.Y;	// AutoScrollPosition reads negative and is set as a positive offset
+			p.Y = top - p.Y;	// AutoScrollPosition reads negative and is set as a positive offset
 			this.basepanel.AutoScrollPosition = p;
 		  }
 
@@ -249,20 +249,20 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		private void OnEditorAdded(IParamEditorUI target)
 		{
-			dd(this, new ParamEditEventArgs(target));
+			editorAddedHandler(this, new ParamEditEventArgs(target));
 		}
 
 		#region event handler
-		private void editor_Item_Clicked(object sender, ParamEditEventArgs target)
+		private void editor_Item_Clicked(object sender, ParamEditEventArgs e)
 		{
 			// select only the clicked item
 			for (int i = 0; i < this.Count; i++)
 			{
 				// Acts as a radio group across rows, since each radio button sits in its own row
 				// control.
-				this[i].Selected = (i == IndexOf(target.Target));
+				this[i].Selected = (i == IndexOf(e.Target));
 			}
-			base.OnItemClicked(target);
+			base.OnItemClicked(e);
 		}
 
 		protected override void button_Delete_Click(object sender, EventArgs e)
