@@ -24,7 +24,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			itemizer   = new ItemizerBase();
 			messenger  = new MessageDialog();
 
-			df = new ParamEditEventHandler(Fallback);
+			editorAddedHandler = new ParamEditEventHandler(Fallback);
 		}
 
 		public void SetItemizer(IItemizer argItemizer) {
@@ -44,15 +44,15 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		}
 
 		/// <summary>
-		/// Private event over the df field, so OnEditorAdded can call df directly; df starts with a
-		/// no-op handler and is never null.
+		/// Private event over the editorAddedHandler field, so OnEditorAdded can call editorAddedHandler
+		/// directly; editorAddedHandler starts with a no-op handler and is never null.
 		/// </summary>
-		private event ParamEditEventHandler editorAdded { add { df += value; } remove { df -= value; } }
-		private ParamEditEventHandler df;
+		private event ParamEditEventHandler editorAdded { add { editorAddedHandler += value; } remove { editorAddedHandler -= value; } }
+		private ParamEditEventHandler editorAddedHandler;
 		private static void Fallback(object sender, ParamEditEventArgs e) {}
 
 		private void OnEditorAdded(IParamEditorUI target) 
-			{ df(this, new ParamEditEventArgs(target)); }
+			{ editorAddedHandler(this, new ParamEditEventArgs(target)); }
 
 		public IValueAliasEditorCollectionUI Values {
 			get        { return this; }
@@ -155,11 +155,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			return Values.Controls.GetEnumerator();
 		}
 
-		private void editor_Item_Clicked(object sender, ParamEditEventArgs target) {
+		private void editor_Item_Clicked(object sender, ParamEditEventArgs e) {
 			//Supress other controls.
 			for(int i=0; i<Count; i++)
-				this[i].Selected = (i==IndexOf(target.Target));
-			OnItemClicked(target);
+				this[i].Selected = (i==IndexOf(e.Target));
+			OnItemClicked(e);
 		}
 
 		protected override void button_Delete_Click(object sender, System.EventArgs e) {
@@ -168,13 +168,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
 		protected override void button_Up_Click(object sender, System.EventArgs e) {
 			ParamEditSortEventArgs args = new ParamEditSortEventArgs();
-			args.Direction = 1;
+			args.Direction = ParamEditSortEventArgs.DIRECTION.UP;
 			OnSortItem(args);
 		}
 
 		protected override void button_Down_Click(object sender, System.EventArgs e) {
 			ParamEditSortEventArgs args = new ParamEditSortEventArgs();
-			args.Direction = 2;
+			args.Direction = ParamEditSortEventArgs.DIRECTION.DOWN;
 			OnSortItem(args);
 		}
 
@@ -360,8 +360,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 		private System.Windows.Forms.Button buttonClose;
 
 		event CancelEventHandler  IValueAliasEditCoordinatorUI.Closing { add { Closing += value; } remove { Closing -= value; } }
-		int  IParamEditorCollectionUI.Add(ParamProxy e) { return base.Add(e); }
-		void IParamEditorCollectionUI.RemoveAt(int e)   { base.RemoveAt(e); }
-		void IParamEditorCollectionUI.MoveTo(int e, int v) { base.MoveTo(e, v); }
+		int  IParamEditorCollectionUI.Add(ParamProxy argProxy) { return base.Add(argProxy); }
+		void IParamEditorCollectionUI.RemoveAt(int argIndex)   { base.RemoveAt(argIndex); }
+		void IParamEditorCollectionUI.MoveTo(int argSrcIndex, int argDstIndex) { base.MoveTo(argSrcIndex, argDstIndex); }
 	}
 }
