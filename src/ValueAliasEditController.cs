@@ -110,7 +110,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			editorDialog.Down_Enabled	= target>=0 && target<count-1	&& count>=2;
 		}
 
-		private void editorDialog_Item_Clicked(object sender, ParamEditEventArgs target) {
+		private void editorDialog_Item_Clicked(object sender, ParamEditEventArgs e) {
 			int[] selIndices = editorDialog.SelectedIndices;
 			if (selIndices.Length==0)	return;
 			UpdateButtonEnabled(selIndices[0]);
@@ -145,12 +145,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			int selindex = selIndices[0];
 
 			// Direction 1 is Up and 2 is Down, as set by the dialog's button handlers.
-			if (e.Direction == 1) {
+			if (e.Direction == ParamEditSortEventArgs.DIRECTION.UP) {
 				editorDialog.Values.MoveTo(selindex, selindex-1);
 				proxies.MoveTo(selindex, selindex-1);
 				UpdateButtonEnabled(selindex-1);
 			}
-			if (e.Direction == 2) {
+			if (e.Direction == ParamEditSortEventArgs.DIRECTION.DOWN) {
 				editorDialog.Values.MoveTo(selindex, selindex+1);
 				proxies.MoveTo(selindex, selindex+1);
 				UpdateButtonEnabled(selindex+1);
