@@ -23,7 +23,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		private IMessenger messenger;
 		private VectorAliasEditDialog dialog;
 		private ParamProxyCollection proxies;
-		private CancelEventHandler dg;
+		private CancelEventHandler completingHandler;
 
 		/// <summary>
 		/// <see cref="VectorAliasEditController"/>のインスタンスを生成します.
@@ -76,9 +76,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			dialog.Up_Enabled = false;
 			dialog.Down_Enabled = false;
 
-			// A do-nothing handler keeps dg non-null, so Completing can be invoked even when
+			// A do-nothing handler keeps completingHandler non-null, so Completing can be invoked even when
 			// nobody has subscribed.
-			this.dg = new CancelEventHandler(Fallback);
+			this.completingHandler = new CancelEventHandler(Fallback);
 		}
 
 		/// <summary>
@@ -90,12 +90,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			remove{onCompleting -= value;}
 		}
 		/// <summary>
-		/// Subscribers are combined straight into dg, which is invoked when the dialog closes.
+		/// Subscribers are combined straight into completingHandler, which is invoked when the dialog closes.
 		/// </summary>
 		private event CancelEventHandler onCompleting
 		{
-			add{dg += value;}
-			remove{dg -= value;}
+			add{completingHandler += value;}
+			remove{completingHandler -= value;}
 		}
 
 		/// <summary>
@@ -216,21 +216,21 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		private void UpdateButtonEnabled(int target)
 		{
-			int len = dialog.Count;
+			int count = dialog.Count;
 			dialog.Delete_Enabled = (target >= 0); // Delete : 有効
-			dialog.Up_Enabled = (target >= 1 && !(len < 2)); // Up     : 先頭要素以外選択, 要素数が２つ以上
-			dialog.Down_Enabled = (target >= 0 && target < len - 1 && !(len < 2)); // Down : 末尾要素以外選択, 要素数が２つ以上
+			dialog.Up_Enabled = (target >= 1 && !(count < 2)); // Up     : 先頭要素以外選択, 要素数が２つ以上
+			dialog.Down_Enabled = (target >= 0 && target < count - 1 && !(count < 2)); // Down : 末尾要素以外選択, 要素数が２つ以上
 		}
 
 		#region ユーザが定義したイベント ハンドラ イベント処理を実装します.
 		private void dialog_Item_Clicked(object sender, ParamEditEventArgs args)
 		{
-			int[] index = dialog.SelectedIndices;
-			if(index.Length == 0)
+			int[] selectedIndices = dialog.SelectedIndices;
+			if(selectedIndices.Length == 0)
 			{
 				return;
 			}
-			UpdateButtonEnabled(index[0]);
+			UpdateButtonEnabled(selectedIndices[0]);
 		}
 
 		/// <summary>
@@ -239,31 +239,31 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		private void dialog_AddItem(object sender, ParamEditEventArgs args)
 		{
-			int siz = AddItem();
-			dialog[siz].Focus();
-			dialog[siz].EditStarting += new System.ComponentModel.CancelEventHandler(Editor_EditStarting);
-			dialog[siz].EditEnded+= new System.EventHandler(Editor_EditEnded);
-			UpdateButtonEnabled(siz);
+			int index = AddItem();
+			dialog[index].Focus();
+			dialog[index].EditStarting += new System.ComponentModel.CancelEventHandler(Editor_EditStarting);
+			dialog[index].EditEnded+= new System.EventHandler(Editor_EditEnded);
+			UpdateButtonEnabled(index);
 		}
 
 		private void dialog_DeleteItem(object sender, ParamEditEventArgs args)
 		{
-			int[] inds = dialog.SelectedIndices;
-			if(inds.Length == 0)
+			int[] selectedIndices = dialog.SelectedIndices;
+			if(selectedIndices.Length == 0)
 			{
 				return;
 			}
 
-			int index = inds[0];
+			int index = selectedIndices[0];
 
 			// Focus moves to a neighbouring row before removal, so it does not stay on a control
 			// that is about to be removed.
 			if(index > 0)dialog[index - 1].Focus();
 			if(index == 0 && dialog.Count > 1)dialog[index + 1].Focus();
 
-			for(int i = inds.Length - 1; i >= 0; i--)
+			for(int i = selectedIndices.Length - 1; i >= 0; i--)
 			{
-				RemoveItem(inds[i]);
+				RemoveItem(selectedIndices[i]);
 			}
 
             if(index == 0 && dialog.Count > 0)dialog[0].Focus();
@@ -274,26 +274,26 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		private void dialog_SortItem(object sender, ParamEditSortEventArgs args)
 		{
-			int[] index = dialog.SelectedIndices;
-			if(index.Length < 1)
+			int[] selectedIndices = dialog.SelectedIndices;
+			if(selectedIndices.Length < 1)
 			{
 				return;
 			}
 
 			// Only the first selected row moves, and the dialog and the proxy list are reordered
 			// together.
-			int i = index[0];
+			int index = selectedIndices[0];
 			if(args.Direction == SortDirection.Up)
 			{
-				dialog.MoveTo(i, i - 1);
-				proxies.MoveTo(i, i - 1);
-				UpdateButtonEnabled(i - 1);
+				dialog.MoveTo(index, index - 1);
+				proxies.MoveTo(index, index - 1);
+				UpdateButtonEnabled(index - 1);
 			}
 			else if(args.Direction == SortDirection.Down)
 			{
-				dialog.MoveTo(i, i + 1);
-				proxies.MoveTo(i, i + 1);
-				UpdateButtonEnabled(i + 1);
+				dialog.MoveTo(index, index + 1);
+				proxies.MoveTo(index, index + 1);
+				UpdateButtonEnabled(index + 1);
 			}
 		}
 
@@ -312,23 +312,23 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				// symbol.
 				for(int i = 0; i < dialog.Count; i++)
 				{
-					VectorAliasEditor en = dialog[i];
-					if(!en.Proxy.Defined)
+					VectorAliasEditor editor = dialog[i];
+					if(!editor.Proxy.Defined)
 					{
-						proxy.AddValue(new Descriptor(en.Symbol));
-						added.Add(en);
+						proxy.AddValue(new Descriptor(editor.Symbol));
+						added.Add(editor);
 					}
 				}
 
 				for(int i = 0; i < dialog.Count; i++)
 				{
-					VectorAliasEditor en = dialog[i];
-					proxy.MoveTo(new Descriptor(en.Symbol), i);
+					VectorAliasEditor editor = dialog[i];
+					proxy.MoveTo(new Descriptor(editor.Symbol), i);
 				}
 
 				//Ok と Cancel の両方に対して Invoke し, Completing ワーニング抑制のために Fallback 空メソッドをハンドルする.
 				CancelEventArgs completing = new CancelEventArgs(false);
-				dg.Invoke(this, completing);
+				completingHandler.Invoke(this, completing);
 				// A subscriber that cancels keeps the dialog open, and the rows added above leave
 				// the model again.
 				if(completing.Cancel)
@@ -372,8 +372,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		{
 			try
 			{
-				VectorAliasEditor ed = sender as VectorAliasEditor;
-				if(!ed.Proxy.Defined)proxy.AddValue(new Descriptor(ed.Symbol));
+				VectorAliasEditor editor = sender as VectorAliasEditor;
+				if(!editor.Proxy.Defined)proxy.AddValue(new Descriptor(editor.Symbol));
 			}
 			catch(NlsException nls)
 			{
@@ -389,12 +389,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		private void Editor_EditEnded(object sender, EventArgs args)
 		{
-			VectorAliasEditor ed = sender as VectorAliasEditor;
+			VectorAliasEditor editor = sender as VectorAliasEditor;
 			// A row that is still undefined when its edit ends is removed from the model again,
 			// undoing the add made when the edit started.
-			if(!ed.Proxy.Defined)
+			if(!editor.Proxy.Defined)
 			{
-				proxy.RemoveValue(new Descriptor(ed.Symbol));
+				proxy.RemoveValue(new Descriptor(editor.Symbol));
 			}
 		}
 
