@@ -13,8 +13,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 	public class VectorAliasEditor : ParamEditor, IParamEditorUIManipulator, IParamEditorUIEvent, IItemizing, IMessaging
 	{
 		/// <summary>
-		/// Public handlers are forwarded to the private events below, which are backed by di and
-		/// dj.
+		/// Public handlers are forwarded to the private events below, which are backed by
+		/// editStartingHandler and editEndedHandler.
 		/// </summary>
 		new public event CancelEventHandler EditStarting
 		{
@@ -42,27 +42,28 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		event CancelEventHandler onEditStarting
 		{
-			// Lock-free compare-and-swap loop; it retries if di changed during the combine.
+			// Lock-free compare-and-swap loop; it retries if editStartingHandler changed during the
+			// combine.
 			add
 			{
-				CancelEventHandler h = this.di, o;
+				CancelEventHandler h = this.editStartingHandler, o;
 				do
 				{
 					o = h;
 					CancelEventHandler n = (CancelEventHandler)(System.Delegate.Combine(o, value));
-					h = System.Threading.Interlocked.CompareExchange(ref this.di, n, o);
+					h = System.Threading.Interlocked.CompareExchange(ref this.editStartingHandler, n, o);
 				}
 				while (!ReferenceEquals(h, o));
 			}
 
 			remove
 			{
-				CancelEventHandler h = this.di, o;
+				CancelEventHandler h = this.editStartingHandler, o;
 				do
 				{
 					o = h;
 					CancelEventHandler n = (CancelEventHandler)(System.Delegate.Remove(o, value));
-					h = System.Threading.Interlocked.CompareExchange(ref this.di, n, o);
+					h = System.Threading.Interlocked.CompareExchange(ref this.editStartingHandler, n, o);
 				}
 				while (!ReferenceEquals(h, o));
 			}
@@ -70,34 +71,34 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		event EventHandler onEditEnded
 		{
-			// The same retry loop, for dj.
+			// The same retry loop, for editEndedHandler.
 			add
 			{
-				EventHandler h = this.dj, o;
+				EventHandler h = this.editEndedHandler, o;
 				do
 				{
 					o = h;
 					EventHandler n = (EventHandler)(System.Delegate.Combine(o, value));
-					h = System.Threading.Interlocked.CompareExchange(ref this.dj, n, o);
+					h = System.Threading.Interlocked.CompareExchange(ref this.editEndedHandler, n, o);
 				}
 				while (!ReferenceEquals(h, o));
 			}
 
 			remove
 			{
-				EventHandler h = this.dj, o;
+				EventHandler h = this.editEndedHandler, o;
 				do
 				{
 					o = h;
 					EventHandler n = (EventHandler)(System.Delegate.Remove(o, value));
-					h = System.Threading.Interlocked.CompareExchange(ref this.dj, n, o);
+					h = System.Threading.Interlocked.CompareExchange(ref this.editEndedHandler, n, o);
 				}
 				while (!ReferenceEquals(h, o));
 			}
 		}
 
-		CancelEventHandler di;
-		EventHandler       dj;
+		CancelEventHandler editStartingHandler;
+		EventHandler       editEndedHandler;
 
 		System.ComponentModel.Container components = null;
 
@@ -116,7 +117,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			radioButton_Selected.Click       += new EventHandler(editor_Click);
 
 			textBoxVector.Enter                      += new EventHandler(editor_Click);
-			textBoxVector.Coordinator.EditStarting   += new CancelEventHandler(editor_EditStaring);
+			textBoxVector.Coordinator.EditStarting   += new CancelEventHandler(editor_EditStarting);
 			textBoxVector.Coordinator.EditEnded      += new EventHandler(editor_EditEnded);
 
 
@@ -127,9 +128,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 			proxy = null;
 
-			// No-op starting handlers let di and dj be invoked without a null check.
-			di = new CancelEventHandler(Fallback);
-			dj = new EventHandler(Fallback);
+			// No-op starting handlers let editStartingHandler and editEndedHandler be invoked without a
+			// null check.
+			editStartingHandler = new CancelEventHandler(Fallback);
+			editEndedHandler = new EventHandler(Fallback);
 		}
 
 		/// <summary>
@@ -209,14 +211,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// The edit is re-raised with this row as sender and the same args, so a handler setting
 		/// Cancel reaches the field.
 		/// </summary>
-		void editor_EditStaring(object sender, CancelEventArgs args)
+		void editor_EditStarting(object sender, CancelEventArgs args)
 		{
-			di(this, args);
+			editStartingHandler(this, args);
 		}
 
 		void editor_EditEnded(object sender, EventArgs args)
 		{
-			dj(this, EventArgs.Empty);
+			editEndedHandler(this, EventArgs.Empty);
 		}
 
 		static void Fallback(object sender, CancelEventArgs args)
