@@ -16,7 +16,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 	public class VectorAliasEditDialog : ParamCollectionEditDialog, IVectorAliasEditCoordinatorUI, IVectorAliasEditorCollectionUI
 	{
 		/// <summary>
-		/// Public handlers are forwarded to the private event below, which stores them in dh.
+		/// Public handlers are forwarded to the private event below, which stores them in
+		/// editorAddedHandler.
 		/// </summary>
 		new public event ParamEditEventHandler EditorAdded
 		{
@@ -32,16 +33,16 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		event ParamEditEventHandler onEditorAdded
 		{
-			// Lock-free add: read dh, build the combined delegate and swap it in only if dh is
-			// unchanged. If another thread changed it in between, retry with the newer value.
+			// Lock-free add: read editorAddedHandler, build the combined delegate and swap it in only
+			// if editorAddedHandler is unchanged. If another thread changed it in between, retry with the newer value.
 			add
 			{
-				ParamEditEventHandler h = this.dh, o;
+				ParamEditEventHandler h = this.editorAddedHandler, o;
 				do
 				{
 					o = h;
 					ParamEditEventHandler n = (ParamEditEventHandler)(System.Delegate.Combine(o, value));
-					h = System.Threading.Interlocked.CompareExchange(ref this.dh, n, o);
+					h = System.Threading.Interlocked.CompareExchange(ref this.editorAddedHandler, n, o);
 				}
 				while (!ReferenceEquals(h, o));
 			}
@@ -49,12 +50,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// Same retry loop as add, but removing the handler.
 			remove
 			{
-				ParamEditEventHandler h = this.dh, o;
+				ParamEditEventHandler h = this.editorAddedHandler, o;
 				do
 				{
 					o = h;
 					ParamEditEventHandler n = (ParamEditEventHandler)(System.Delegate.Remove(o, value));
-					h = System.Threading.Interlocked.CompareExchange(ref this.dh, n, o);
+					h = System.Threading.Interlocked.CompareExchange(ref this.editorAddedHandler, n, o);
 				}
 				while (!ReferenceEquals(h, o));
 			}
@@ -63,7 +64,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		IItemizer itemizer;
 		IMessenger messenger;
 
-		ParamEditEventHandler dh;
+		ParamEditEventHandler editorAddedHandler;
 
 		System.ComponentModel.Container components = null;
 
@@ -87,17 +88,16 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			itemizer  = new ItemizerBase ();
 			messenger = new MessageDialog();
 
-			// dh starts with a no-op handler, so basepanel_ControlAdded can invoke it without a
-			// null check even when nobody has subscribed.
-			dh = new ParamEditEventHandler(Fallback);
+			// editorAddedHandler starts with a no-op handler, so basepanel_ControlAdded can invoke it
+			// without a null check even when nobody has subscribed.
+			editorAddedHandler = new ParamEditEventHandler(Fallback);
 		}
 
 		new public VectorAliasEditor this[int index]
 		{
 			get
 			{
-				IParamEditorUI editor = GetEditor(index);
-				return editor as VectorAliasEditor;
+				return GetEditor(index) as VectorAliasEditor;
 			}
 		}
 
@@ -151,7 +151,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				throw new ArgumentException();
 
 			// IndexOf gives -1 for an editor not in the panel, which RemoveAtImpl rejects.
-			int index = GetEditorCollection().IndexOf(((IParamEditorUIManipulator)target).Control);
+			int index = GetEditorCollection().IndexOf(target.Control);
 
 			RemoveAt(index);
 		}
@@ -226,14 +226,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		public int IndexOf(IParamEditorUI target)
 		{
-			int index = GetEditorCollection().IndexOf(((IParamEditorUIManipulator)target).Control);
-			return index;
+			return GetEditorCollection().IndexOf(target.Control);
 		}
 
 		public bool Contains(IParamEditorUI target)
 		{
-			bool contains = GetEditorCollection().Contains(((IParamEditorUIManipulator)target).Control);
-			return contains;
+			return GetEditorCollection().Contains(target.Control);
 		}
 
 		public int[] SelectedIndices
@@ -246,7 +244,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				// cast holds.
 				for(int tmpindex = 0; tmpindex < GetEditorCollection().Count; tmpindex++)
 				{
-					if(((IParamEditorUIManipulator)GetEditor(tmpindex)).Selected)
+					if(GetEditor(tmpindex).Selected)
 					{
 						list.Add(tmpindex);
 					}
@@ -302,15 +300,15 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			return GetEditorCollection()[index] as IParamEditorUI;
 		}
 
-		void newEditor_Item_Clicked(object sender, ParamEditEventArgs target)
+		void newEditor_Item_Clicked(object sender, ParamEditEventArgs args)
 		{
 			// Exactly one row ends up selected: the one whose control raised the click.
 			for(int index = 0; index < GetEditorCollection().Count; index ++)
 			{
-				((IParamEditorUIManipulator)GetEditor(index)).Selected = (index == GetEditorCollection().IndexOf(((IParamEditorUIManipulator)target.Target).Control));
+				GetEditor(index).Selected = (index == GetEditorCollection().IndexOf(args.Target.Control));
 			}
 
-			OnItemClicked(target);
+			OnItemClicked(args);
 		}
 
 		#region GUI control event functions
@@ -360,7 +358,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				args.Control.Location = new Point(0, GetEditorCollection()[count-2].Top + GetEditorCollection()[count-2].Height);
 			}
 
-			dh.Invoke(this, new ParamEditEventArgs(args.Control as IParamEditorUI));
+			editorAddedHandler.Invoke(this, new ParamEditEventArgs(args.Control as IParamEditorUI));
 		}
 
 		void basepanel_ControlRemoved(object sender, ControlEventArgs args)
@@ -390,7 +388,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			this.Close();
 		}
 
-		static void Fallback(object sender, ParamEditEventArgs target)
+		static void Fallback(object sender, ParamEditEventArgs args)
 		{
 		}
 
