@@ -56,12 +56,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
         // shows it again.
         if(value != null) {
           this.proxy = value;
-          ((IParamPropertyEditorUIManipulator)this.gui).Visible = true;
+          this.gui.Visible = true;
           this.gui.SetProxy(value);
           this.dimensionEdit.SetProxy(value);
         } else {
           this.proxy = null;
-          ((IParamPropertyEditorUIManipulator)this.gui).Visible = false;
+          this.gui.Visible = false;
           this.gui.SetProxy(null);
           this.dimensionEdit.SetProxy(null);
         }
@@ -76,13 +76,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
     public void SetItemizer(IItemizer itemizer) {
       this.itemizer = itemizer;
-      ((IItemizing)this.gui).SetItemizer(this.itemizer);
+      this.gui.SetItemizer(this.itemizer);
       this.dimensionEdit.SetItemizer(this.itemizer);
     }
 
     public void SetMessenger(IMessenger messenger) {
       this.messenger = messenger;
-      ((IMessaging)this.gui).SetMessenger(this.messenger);
+      this.gui.SetMessenger(this.messenger);
       this.dimensionEdit.SetMessenger(this.messenger);
     }
 
