@@ -43,11 +43,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			//
 			// Add event handlers to text box text value changed (for validation).
 			//
-			((ITextFieldCoordinator)textBox_Min.Coordinator).ValueChanged += new System.EventHandler(this.textBoxMin_ValueChanged);
-			((ITextFieldCoordinator)textBox_Max.Coordinator).ValueChanged += new System.EventHandler(this.textBoxMax_ValueChanged);
-			((ITextFieldCoordinator)textBox_Digits.Coordinator).ValueChanged += new System.EventHandler(this.textBoxDigits_ValueChanged);
-			((ITextFieldCoordinator)textBox_Resolution.Coordinator).ValueChanged += new System.EventHandler(this.textBoxResolution_ValueChanged);
-			((ITextFieldCoordinator)comboBox_Unit.Coordinator).ValueChanged += new System.EventHandler(this.comboBoxUnit_ValueChanged);
+			textBox_Min.Coordinator.ValueChanged += new System.EventHandler(this.textBoxMin_ValueChanged);
+			textBox_Max.Coordinator.ValueChanged += new System.EventHandler(this.textBoxMax_ValueChanged);
+			textBox_Digits.Coordinator.ValueChanged += new System.EventHandler(this.textBoxDigits_ValueChanged);
+			textBox_Resolution.Coordinator.ValueChanged += new System.EventHandler(this.textBoxResolution_ValueChanged);
+			comboBox_Unit.Coordinator.ValueChanged += new System.EventHandler(this.comboBoxUnit_ValueChanged);
 			
 			buttonDimensionEdit.Click += new System.EventHandler(this.buttonDimensionEdit_Click);
 			buttonSymbolEdit.Click += new System.EventHandler(this.buttonSymbolEdit_Click);
@@ -263,11 +263,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// <param name="itemizer">Itemizer reference.</param>
         public void SetItemizer(IItemizer itemizer)
         {
-			((ITextFieldCoordinator)textBox_Min.Coordinator).Itemizer = itemizer;
-			((ITextFieldCoordinator)textBox_Max.Coordinator).Itemizer = itemizer;
-			((ITextFieldCoordinator)textBox_Digits.Coordinator).Itemizer = itemizer;
-			((ITextFieldCoordinator)textBox_Resolution.Coordinator).Itemizer = itemizer;
-			((ITextFieldCoordinator)comboBox_Unit.Coordinator).Itemizer = itemizer;
+			textBox_Min.Coordinator.Itemizer = itemizer;
+			textBox_Max.Coordinator.Itemizer = itemizer;
+			textBox_Digits.Coordinator.Itemizer = itemizer;
+			textBox_Resolution.Coordinator.Itemizer = itemizer;
+			comboBox_Unit.Coordinator.Itemizer = itemizer;
         }
 
         #endregion
@@ -279,11 +279,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// <param name="messenger">Messenger reference.</param>
         public void SetMessenger(IMessenger messenger)
         {
-			((ITextFieldCoordinator)textBox_Min.Coordinator).Messenger = messenger;
-			((ITextFieldCoordinator)textBox_Max.Coordinator).Messenger = messenger;
-			((ITextFieldCoordinator)textBox_Digits.Coordinator).Messenger = messenger;
-			((ITextFieldCoordinator)textBox_Resolution.Coordinator).Messenger = messenger;
-			((ITextFieldCoordinator)comboBox_Unit.Coordinator).Messenger = messenger;
+			textBox_Min.Coordinator.Messenger = messenger;
+			textBox_Max.Coordinator.Messenger = messenger;
+			textBox_Digits.Coordinator.Messenger = messenger;
+			textBox_Resolution.Coordinator.Messenger = messenger;
+			comboBox_Unit.Coordinator.Messenger = messenger;
         }
 
         #endregion
@@ -407,19 +407,19 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				TextBoxNumericField box = (TextBoxNumericField)sender;
 				if (this.textBox_Min.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, (IEditMenu)this.textBox_Min);
+					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, this.textBox_Min);
 				}
 				if (this.textBox_Max.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, (IEditMenu)this.textBox_Max);
+					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, this.textBox_Max);
 				}
 				if (this.textBox_Digits.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, (IEditMenu)this.textBox_Digits);
+					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, this.textBox_Digits);
 				}
 				if (this.textBox_Resolution.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, (IEditMenu)this.textBox_Resolution);
+					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, this.textBox_Resolution);
 				}
 			}
 			if (sender is Agilent.B1500.GuiModels.ComboBoxDescriptorField)
@@ -427,7 +427,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				Agilent.B1500.GuiModels.ComboBoxDescriptorField box = (Agilent.B1500.GuiModels.ComboBoxDescriptorField)sender;
 				if (this.comboBox_Unit.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, (IEditMenu)this.comboBox_Unit);
+					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, this.comboBox_Unit);
 				}
 			}
 			// Both buttons route the menu to this panel and use the plain select state, so
@@ -437,11 +437,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				System.Windows.Forms.Button box = (System.Windows.Forms.Button)sender;
 				if (this.buttonDimensionEdit.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionSelectState, (IEditMenu)this);
+					changeMenu(stateList.EditMenuDefinitionSelectState, this);
 				}
 				if (this.buttonSymbolEdit.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionSelectState, (IEditMenu)this);
+					changeMenu(stateList.EditMenuDefinitionSelectState, this);
 				}
 			}
 		}
@@ -459,19 +459,19 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				TextBoxNumericField box = (TextBoxNumericField)sender;
 				if (this.textBox_Min.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionInitState, (IEditMenu)this.textBox_Min);
+					changeMenu(stateList.EditMenuDefinitionInitState, this.textBox_Min);
 				}
 				if (this.textBox_Max.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionInitState, (IEditMenu)this.textBox_Max);
+					changeMenu(stateList.EditMenuDefinitionInitState, this.textBox_Max);
 				}
 				if (this.textBox_Digits.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionInitState, (IEditMenu)this.textBox_Digits);
+					changeMenu(stateList.EditMenuDefinitionInitState, this.textBox_Digits);
 				}
 				if (this.textBox_Resolution.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionInitState, (IEditMenu)this.textBox_Resolution);
+					changeMenu(stateList.EditMenuDefinitionInitState, this.textBox_Resolution);
 				}
 			}
 			if (sender is Agilent.B1500.GuiModels.ComboBoxDescriptorField)
@@ -479,7 +479,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				Agilent.B1500.GuiModels.ComboBoxDescriptorField box = (Agilent.B1500.GuiModels.ComboBoxDescriptorField)sender;
 				if (this.comboBox_Unit.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionInitState, (IEditMenu)this.comboBox_Unit);
+					changeMenu(stateList.EditMenuDefinitionInitState, this.comboBox_Unit);
 				}
 			}
 			if (sender is System.Windows.Forms.Button)
@@ -487,11 +487,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				System.Windows.Forms.Button box = (System.Windows.Forms.Button)sender;
 				if (this.buttonDimensionEdit.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionInitState, (IEditMenu)this);
+					changeMenu(stateList.EditMenuDefinitionInitState, this);
 				}
 				if (this.buttonSymbolEdit.Name.Equals(box.Name))
 				{
-					changeMenu(stateList.EditMenuDefinitionInitState, (IEditMenu)this);
+					changeMenu(stateList.EditMenuDefinitionInitState, this);
 				}
 			}
 		}
