@@ -86,8 +86,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		public void SetItemizer(IItemizer itemizer)
 		{
-			((ITextFieldCoordinator)textBoxValue.Coordinator).Itemizer = itemizer;
-			((ITextFieldCoordinator)textBoxAlias.Coordinator).Itemizer = itemizer;
+			textBoxValue.Coordinator.Itemizer = itemizer;
+			textBoxAlias.Coordinator.Itemizer = itemizer;
 		}
 
 
@@ -96,8 +96,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		public void SetMessenger(IMessenger messenger)
 		{
-			((ITextFieldCoordinator)textBoxValue.Coordinator).Messenger = messenger;
-			((ITextFieldCoordinator)textBoxAlias.Coordinator).Messenger = messenger;
+			textBoxValue.Coordinator.Messenger = messenger;
+			textBoxAlias.Coordinator.Messenger = messenger;
 		}
 
 		#region ユーザーが定義したイベントハンドラ

@@ -26,10 +26,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       // ***** REQUIRED by Windows.Forms Designer *****
       InitializeComponent();
       // Set event handlers
-      ((ITextFieldCoordinator)this.textBox_Dim1Max.Coordinator).ValueChanged += new EventHandler(this.textBoxDim1Max_ValueChanged);
-      ((ITextFieldCoordinator)this.textBox_Dim1Min.Coordinator).ValueChanged += new EventHandler(this.textBoxDim1Min_ValueChanged);
-      ((ITextFieldCoordinator)this.textBox_Dim2Max.Coordinator).ValueChanged += new EventHandler(this.textBoxDim2Max_ValueChanged);
-      ((ITextFieldCoordinator)this.textBox_Dim2Min.Coordinator).ValueChanged += new EventHandler(this.textBoxDim2Min_ValueChanged);
+      this.textBox_Dim1Max.Coordinator.ValueChanged += new EventHandler(this.textBoxDim1Max_ValueChanged);
+      this.textBox_Dim1Min.Coordinator.ValueChanged += new EventHandler(this.textBoxDim1Min_ValueChanged);
+      this.textBox_Dim2Max.Coordinator.ValueChanged += new EventHandler(this.textBoxDim2Max_ValueChanged);
+      this.textBox_Dim2Min.Coordinator.ValueChanged += new EventHandler(this.textBoxDim2Min_ValueChanged);
     }
 
     /// <summary>
@@ -43,17 +43,17 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
     }
 
     public void SetItemizer(IItemizer itemizer) {
-      ((ITextFieldCoordinator)this.textBox_Dim1Max.Coordinator).Itemizer = itemizer;
-      ((ITextFieldCoordinator)this.textBox_Dim1Min.Coordinator).Itemizer = itemizer;
-      ((ITextFieldCoordinator)this.textBox_Dim2Max.Coordinator).Itemizer = itemizer;
-      ((ITextFieldCoordinator)this.textBox_Dim2Min.Coordinator).Itemizer = itemizer;
+      this.textBox_Dim1Max.Coordinator.Itemizer = itemizer;
+      this.textBox_Dim1Min.Coordinator.Itemizer = itemizer;
+      this.textBox_Dim2Max.Coordinator.Itemizer = itemizer;
+      this.textBox_Dim2Min.Coordinator.Itemizer = itemizer;
     }
 
     public void SetMessenger(IMessenger messenger) {
-      ((ITextFieldCoordinator)this.textBox_Dim1Max.Coordinator).Messenger = messenger;
-      ((ITextFieldCoordinator)this.textBox_Dim1Min.Coordinator).Messenger = messenger;
-      ((ITextFieldCoordinator)this.textBox_Dim2Max.Coordinator).Messenger = messenger;
-      ((ITextFieldCoordinator)this.textBox_Dim2Min.Coordinator).Messenger = messenger;
+      this.textBox_Dim1Max.Coordinator.Messenger = messenger;
+      this.textBox_Dim1Min.Coordinator.Messenger = messenger;
+      this.textBox_Dim2Max.Coordinator.Messenger = messenger;
+      this.textBox_Dim2Min.Coordinator.Messenger = messenger;
     } 
 
     /// <summary>
