@@ -14,11 +14,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         private EventHandler onUse_CheckedChanged;
 
         #region  UI MENU *************************************
-        private EditMenuChangeRequestEventHandler ci; // ＵＩメニュー変更要求イベントハンドラ
+        private EditMenuChangeRequestEventHandler editMenuChangeRequest; // ＵＩメニュー変更要求イベントハンドラ
         public event EditMenuChangeRequestEventHandler EditMenuChangeRequest
         {
-            add { ci += value; }
-            remove { ci -= value; }
+            add { editMenuChangeRequest += value; }
+            remove { editMenuChangeRequest -= value; }
         }
 
         private static readonly int xMinLength = 650;
@@ -164,13 +164,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         {
             // The three panes and the analysis button start disabled in the designer, so only this
             // handler turns them on.
-            bool flag = this.checkBox_UseOutputParam.Checked;
+            bool enabled = this.checkBox_UseOutputParam.Checked;
 
             // チェックONで各種表示オブジェクトを有効に
-            this.xyGraphPane.Enabled = flag;
-            this.listDisplayPane.Enabled = flag;
-            this.outputParamPane.Enabled = flag;
-            this.analysisParambutton.Enabled = flag;
+            this.xyGraphPane.Enabled = enabled;
+            this.listDisplayPane.Enabled = enabled;
+            this.outputParamPane.Enabled = enabled;
+            this.analysisParambutton.Enabled = enabled;
 
             // Runs after the panes change state, so subscribers see the page already matching the
             // checkbox.
@@ -187,8 +187,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// </summary>
         private void changeMenu(int[] list, IEditMenu menu)
         {
-            if (null != this.ci)
-                this.ci(list, menu);
+            if (null != this.editMenuChangeRequest)
+                this.editMenuChangeRequest(list, menu);
         }
 
         /// <summary>
