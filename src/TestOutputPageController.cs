@@ -58,7 +58,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // analysis parameters
             this.AnalysisParam_Editor = null;
             this.pageUI.AnalysisParamButton.Click += AnalysisParamButton_Click;
-            this.pageUI.Use_CheckedChanged += argUI_Use_CheckedChanged;
+            this.pageUI.Use_CheckedChanged += pageUI_Use_CheckedChanged;
 
             this.itemizer = new ItemizerBase();
             this.messenger = new MessageDialog();
@@ -209,7 +209,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// Copies the checkbox state into the definition; this also runs when Refresh sets
         /// PageEnabled, storing the value it just read.
         /// </summary>
-        private void argUI_Use_CheckedChanged(object sender, EventArgs e)
+        private void pageUI_Use_CheckedChanged(object sender, EventArgs e)
         {
             this.abs.Enabled = this.pageUI.PageEnabled;
         }
