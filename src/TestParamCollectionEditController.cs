@@ -241,8 +241,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		public event EventHandler Item_Clicked
 		{
-			add { this.itemClicked = (EventHandler)System.Delegate.Combine(this.itemClicked, value); }
-			remove { this.itemClicked = (EventHandler)System.Delegate.Remove(this.itemClicked, value); }
+			add { this.itemClicked += value; }
+			remove { this.itemClicked -= value; }
 		}
 
 		private void OnItemClicked()
@@ -263,8 +263,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		public event EventHandler Type_Changed
 		{
-			add { this.typeChanged = (EventHandler)System.Delegate.Combine(this.typeChanged, value); }
-			remove { this.typeChanged = (EventHandler)System.Delegate.Remove(this.typeChanged, value); }
+			add { this.typeChanged += value; }
+			remove { this.typeChanged -= value; }
 		}
 
 		private void OnTypeChanged()
