@@ -205,7 +205,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		private IntegralQualifiedDouble CalculateLeft(int width, int index)
 		{
-			return new IntegralQualifiedDouble(((double)width) * 2.1 * (index % 3));
+			return new IntegralQualifiedDouble(width * 2.1 * (index % 3));
 		}
 
 		private IntegralQualifiedDouble CalculateTop(int index)
