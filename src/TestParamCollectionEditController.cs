@@ -329,13 +329,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			}
 
 			int index = indices[0];
-			if (e.Direction == 1 && index > 0) {
+			if (e.Direction == ParamEditorDirection.Up && index > 0) {
 				this.serviceParams.Move(this.serviceParams[index], -1);
 				this.uiEditors.MoveTo(index, index - 1);
 				this.proxies.MoveTo(index, index - 1);
 				this.UpdateButtonEnabled(index - 1);
 			}
-			if (e.Direction == 2 && index < this.uiEditors.Count - 1) {
+			if (e.Direction == ParamEditorDirection.Down && index < this.uiEditors.Count - 1) {
 				this.serviceParams.Move(this.serviceParams[index], 1);
 				this.uiEditors.MoveTo(index, index + 1);
 				this.proxies.MoveTo(index, index + 1);
