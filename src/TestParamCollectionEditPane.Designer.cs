@@ -152,17 +152,17 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		private void AdjustLocationOfLabels()
 		{
-			var l = this.editors.Left;
-			this.label_Name.Left = l + this.editors.FieldLocations.NameTextBoxLeft;
-			this.label_Type.Left = l + this.editors.FieldLocations.TypeLeft;
-			this.label_Default.Left = l + this.editors.FieldLocations.TypeRight;
-            this.label_Description.Left = l + this.editors.FieldLocations.DescriptionLeft;
+			var left = this.editors.Left;
+			this.label_Name.Left = left + this.editors.FieldLocations.NameTextBoxLeft;
+			this.label_Type.Left = left + this.editors.FieldLocations.TypeLeft;
+			this.label_Default.Left = left + this.editors.FieldLocations.TypeRight;
+            this.label_Description.Left = left + this.editors.FieldLocations.DescriptionLeft;
             // for Align
-            this.label_Align.Left = l + this.editors.FieldLocations.XTextBoxLeft - (this.label_Align.Width);
-            this.label_X.Left = l + this.editors.FieldLocations.XTextBoxLeft;
-			this.label_Y.Left = l + this.editors.FieldLocations.YTextBoxLeft;
-			this.label_Width.Left = l + this.editors.FieldLocations.WidthTextBoxLeft;
-			this.label_Ext.Left = l + this.editors.FieldLocations.ExtCheckBoxLeft;
+            this.label_Align.Left = left + this.editors.FieldLocations.XTextBoxLeft - (this.label_Align.Width);
+            this.label_X.Left = left + this.editors.FieldLocations.XTextBoxLeft;
+			this.label_Y.Left = left + this.editors.FieldLocations.YTextBoxLeft;
+			this.label_Width.Left = left + this.editors.FieldLocations.WidthTextBoxLeft;
+			this.label_Ext.Left = left + this.editors.FieldLocations.ExtCheckBoxLeft;
 		}
 
 		private void Items_Item_Clicked(object sender, ParamEditEventArgs target)
