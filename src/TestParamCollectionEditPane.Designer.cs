@@ -398,15 +398,15 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             }
             if (this.button_Up.Focused)
             {
-                var pee = new ParamEditSortEventArgs();
-                pee.Direction = 1;
-                this.OnSortItem(pee);
+                var args = new ParamEditSortEventArgs();
+                args.Direction = ParamEditorDirection.Up;
+                this.OnSortItem(args);
             }
             if (this.button_Down.Focused)
             {
-                var pee = new ParamEditSortEventArgs();
-                pee.Direction = 2;
-                this.OnSortItem(pee);
+                var args = new ParamEditSortEventArgs();
+                args.Direction = ParamEditorDirection.Down;
+                this.OnSortItem(args);
             }
             if (this.button_Copy.Focused)
             {
