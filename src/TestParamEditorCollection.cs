@@ -113,26 +113,26 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // The providers passed here are whatever AddPluginValueFieldProviders last stored, so
             // that call must come before AddEditor for the editor to receive them; editors added
             // earlier keep the value they were built with, which may be null.
-            TestParamEditor w_newEditor = new TestParamEditor(this.pluginValueFieldProviders);
+            TestParamEditor newEditor = new TestParamEditor(this.pluginValueFieldProviders);
 
-            w_newEditor.Proxy = argProxy as ApplicationTestParamProxy;
+            newEditor.Proxy = argProxy as ApplicationTestParamProxy;
 
             // Each editor's events are routed to this panel's handlers so that subscribers attach
             // once to the panel instead of to every editor.
-            w_newEditor.Item_Clicked += new ParamEditEventHandler(editor_Item_Clicked);
-            w_newEditor.Type_Changed += new ParamEditEventHandler(editor_Type_Changed);
-            w_newEditor.Ext_Entered += new ParamEditEventHandler(editor_Ext_Entered);
-            w_newEditor.Align_Entered += new ParamEditEventHandler(editor_Align_Entered);
-            w_newEditor.EditMenuChangeRequest += new EditMenuChangeRequestEventHandler(this.newEditor_EditMenuChangeRequest);
+            newEditor.Item_Clicked += new ParamEditEventHandler(editor_Item_Clicked);
+            newEditor.Type_Changed += new ParamEditEventHandler(editor_Type_Changed);
+            newEditor.Ext_Entered += new ParamEditEventHandler(editor_Ext_Entered);
+            newEditor.Align_Entered += new ParamEditEventHandler(editor_Align_Entered);
+            newEditor.EditMenuChangeRequest += new EditMenuChangeRequestEventHandler(this.newEditor_EditMenuChangeRequest);
 
             // Leaves room for the vertical scroll bar so the editor fits inside the panel;
             // OnResize applies the same width rule to every editor later.
-            w_newEditor.Width = this.Width - ParamEditorCollection.marginOfScrollBar;
+            newEditor.Width = this.Width - ParamEditorCollection.marginOfScrollBar;
 
-            this.Controls.Add(w_newEditor);
+            this.Controls.Add(newEditor);
 
             // The returned index is taken from the editor after it has been added to the panel.
-            return w_newEditor.Index;
+            return newEditor.Index;
         }
 
         /// <summary>
