@@ -161,13 +161,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             {
                 if (i == index)
                 {
-                    ((IParamEditorUIManipulator)this[i]).Selected = true;
+                    this[i].Selected = true;
                     this.currentEditor = this[i];
 
                 }
                 else
                 {
-                    ((IParamEditorUIManipulator)this[i]).Selected = false;
+                    this[i].Selected = false;
                 }
             }
         }
