@@ -249,11 +249,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// This method is invoked when the event "Type_Changed" occurs in an editor. 
         /// </summary>
         /// <param name="sender">Sender of the event.</param>
-        /// <param name="target">Event arguments.</param>
-        private void editor_Type_Changed(Object sender, ParamEditEventArgs target)
+        /// <param name="e">Event arguments.</param>
+        private void editor_Type_Changed(Object sender, ParamEditEventArgs e)
         {
             // Passed on unchanged, with this panel as the sender instead of the editor.
-            this.OnTypeChanged(target);
+            this.OnTypeChanged(e);
         }
         #endregion
 
@@ -279,10 +279,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// This method is invoked when the event "Ext_Entered" occurs in an editor. 
         /// </summary>
         /// <param name="sender">Sender of the event.</param>
-        /// <param name="target">Event arguments.</param>
-        private void editor_Ext_Entered(Object sender, ParamEditEventArgs target)
+        /// <param name="e">Event arguments.</param>
+        private void editor_Ext_Entered(Object sender, ParamEditEventArgs e)
         {
-            this.OnExtEntered(target);
+            this.OnExtEntered(e);
         }
         #endregion
 
@@ -308,10 +308,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// This method is invoked when the event "Align_Entered" occurs in an editor. 
         /// </summary>
         /// <param name="sender">Sender of the event.</param>
-        /// <param name="target">Event arguments.</param>
-        private void editor_Align_Entered(Object sender, ParamEditEventArgs target)
+        /// <param name="e">Event arguments.</param>
+        private void editor_Align_Entered(Object sender, ParamEditEventArgs e)
         {
-            this.OnAlignEntered(target);
+            this.OnAlignEntered(e);
         }
         #endregion
 
