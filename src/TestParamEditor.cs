@@ -627,10 +627,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			ITextFieldCoordinator coordinator = ((ITextFieldControl)pluginValueField).Coordinator;
 			coordinator.Itemizer = itemizer;
 			coordinator.Messenger = messenger;
-			IKeypadCoordinator kpCoordinator = coordinator as IKeypadCoordinator;
-			if (kpCoordinator != null)
+			IKeypadCoordinator keypadCoordinator = coordinator as IKeypadCoordinator;
+			if (keypadCoordinator != null)
 			{
-				kpCoordinator.SetKeypad(keypad);
+				keypadCoordinator.SetKeypad(keypad);
 			}
 		}
 
