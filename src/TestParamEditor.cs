@@ -658,52 +658,52 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// distinct Name for the right menu state to be chosen.
 			if (sender is TextBoxStringField)
 			{
-				TextBoxStringField temp = (TextBoxStringField)sender;
-				if (textBox_Name.Name.Equals(temp.Name))
+				TextBoxStringField field = (TextBoxStringField)sender;
+				if (textBox_Name.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionTextBoxSelectState, textBox_Name);
-				if (textBox_Description.Name.Equals(temp.Name))
+				if (textBox_Description.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionTextBoxSelectState, textBox_Description);
 			}
 			if (sender is ComboBoxDescriptorField)
 			{
-				ComboBoxDescriptorField temp = (ComboBoxDescriptorField)sender;
-				if (comboBox_Type.Name.Equals(temp.Name))
+				ComboBoxDescriptorField field = (ComboBoxDescriptorField)sender;
+				if (comboBox_Type.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, comboBox_Type);
-				if (comboBox_ResDefault.Name.Equals(temp.Name))
+				if (comboBox_ResDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, comboBox_ResDefault);
 			}
 			if (sender is TextBoxNumericField)
 			{
-				TextBoxNumericField temp = (TextBoxNumericField)sender;
-				if (textBox_NumDefault.Name.Equals(temp.Name))
+				TextBoxNumericField field = (TextBoxNumericField)sender;
+				if (textBox_NumDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, textBox_NumDefault);
-				if (textBox_X.Name.Equals(temp.Name))
+				if (textBox_X.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, textBox_X);
-				if (textBox_Y.Name.Equals(temp.Name))
+				if (textBox_Y.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, textBox_Y);
-				if (textBox_Width.Name.Equals(temp.Name))
+				if (textBox_Width.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, textBox_Width);
 			}
 			if (sender is ComboBoxStringField)
 			{
-				ComboBoxStringField temp = (ComboBoxStringField)sender;
-				if (comboBox_StrDefault.Name.Equals(temp.Name))
+				ComboBoxStringField field = (ComboBoxStringField)sender;
+				if (comboBox_StrDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, comboBox_StrDefault);
 			}
 			if (sender is TextBoxVectorField)
 			{
-				TextBoxVectorField temp = (TextBoxVectorField)sender;
-				if (textBox_VecDefault.Name.Equals(temp.Name))
+				TextBoxVectorField field = (TextBoxVectorField)sender;
+				if (textBox_VecDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionVariousBoxSelectState, textBox_VecDefault);
 			}
 			if (sender is CheckBox)
 			{
-				CheckBox temp = (CheckBox)sender;
+				CheckBox checkBox = (CheckBox)sender;
 				// For the checkboxes the whole editor is reported as the menu target, so
 				// IEditMenu.Select on this object toggles the focused box.
-				if (checkBox_Ext.Name.Equals(temp.Name))
+				if (checkBox_Ext.Name.Equals(checkBox.Name))
 					changeMenu(stateList.EditMenuDefinitionSelectState, this);
-				if (checkBox_Align.Name.Equals(temp.Name))
+				if (checkBox_Align.Name.Equals(checkBox.Name))
 					changeMenu(stateList.EditMenuDefinitionSelectState, this);
 			}
 		}
@@ -721,50 +721,50 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		{
 			if (sender is TextBoxStringField)
 			{
-				TextBoxStringField temp = (TextBoxStringField)sender;
-				if (textBox_Name.Name.Equals(temp.Name))
+				TextBoxStringField field = (TextBoxStringField)sender;
+				if (textBox_Name.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, textBox_Name);
-				if (textBox_Description.Name.Equals(temp.Name))
+				if (textBox_Description.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, textBox_Description);
 			}
 			if (sender is ComboBoxDescriptorField)
 			{
-				ComboBoxDescriptorField temp = (ComboBoxDescriptorField)sender;
-				if (comboBox_Type.Name.Equals(temp.Name))
+				ComboBoxDescriptorField field = (ComboBoxDescriptorField)sender;
+				if (comboBox_Type.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, comboBox_Type);
-				if (comboBox_ResDefault.Name.Equals(temp.Name))
+				if (comboBox_ResDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, comboBox_ResDefault);
 			}
 			if (sender is TextBoxNumericField)
 			{
-				TextBoxNumericField temp = (TextBoxNumericField)sender;
-				if (textBox_NumDefault.Name.Equals(temp.Name))
+				TextBoxNumericField field = (TextBoxNumericField)sender;
+				if (textBox_NumDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, textBox_NumDefault);
-				if (textBox_X.Name.Equals(temp.Name))
+				if (textBox_X.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, textBox_X);
-				if (textBox_Y.Name.Equals(temp.Name))
+				if (textBox_Y.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, textBox_Y);
-				if (textBox_Width.Name.Equals(temp.Name))
+				if (textBox_Width.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, textBox_Width);
 			}
 			if (sender is ComboBoxStringField)
 			{
-				ComboBoxStringField temp = (ComboBoxStringField)sender;
-				if (comboBox_StrDefault.Name.Equals(temp.Name))
+				ComboBoxStringField field = (ComboBoxStringField)sender;
+				if (comboBox_StrDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, comboBox_StrDefault);
 			}
 			if (sender is TextBoxVectorField)
 			{
-				TextBoxVectorField temp = (TextBoxVectorField)sender;
-				if (textBox_VecDefault.Name.Equals(temp.Name))
+				TextBoxVectorField field = (TextBoxVectorField)sender;
+				if (textBox_VecDefault.Name.Equals(field.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, textBox_VecDefault);
 			}
 			if (sender is CheckBox)
 			{
-				CheckBox temp = (CheckBox)sender;
-				if (checkBox_Ext.Name.Equals(temp.Name))
+				CheckBox checkBox = (CheckBox)sender;
+				if (checkBox_Ext.Name.Equals(checkBox.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, this);
-				if (checkBox_Align.Name.Equals(temp.Name))
+				if (checkBox_Align.Name.Equals(checkBox.Name))
 					changeMenu(stateList.EditMenuDefinitionInitState, this);
 			}
 		}
