@@ -55,7 +55,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             uiEditors.Item_Clicked += new ParamEditEventHandler(uiEditors_Item_Clicked);
 
             //  Enable/Disableの処理
-            this.UpdateButtonEnabled((int)-1);
+            this.UpdateButtonEnabled(-1);
 
             // One proxy and editor per existing definition, so the three lists start with equal
             // counts and matching order.
@@ -148,7 +148,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             proxies.Add(argProxy);
             Int32 targetIndex = uiEditors.Add(argProxy);
             uiEditors[targetIndex].SetItemizer(itemizer);
-            ((IMessaging)uiEditors[targetIndex]).SetMessenger(messenger);
+            uiEditors[targetIndex].SetMessenger(messenger);
             uiEditors[targetIndex].SetKeypad(keypad);
             return targetIndex;
         }
@@ -168,7 +168,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             if (duplicateSP != destIndex)
             {
                 proxies.MoveTo(destIndex, duplicateSP);
-                ((IParamEditorCollectionUI)uiEditors).MoveTo(destIndex, duplicateSP);
+                uiEditors.MoveTo(destIndex, duplicateSP);
             }
             // The model's index is returned, not the appended one, so the caller selects the row
             // actually holding the copy.
@@ -187,7 +187,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // up by argIndex, which is unaffected since only the parallel lists shifted.
             ParamProxy removed = proxies[argIndex];
             proxies.RemoveAt(argIndex);
-            ((IParamEditorCollectionUI)uiEditors).RemoveAt(argIndex);
+            uiEditors.RemoveAt(argIndex);
             // ServiceParams のプロパティも削除（子パラメータも消えるはず）
             serviceParams.Remove(serviceParams[argIndex]);
             removed.Dispose();
@@ -233,7 +233,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         private void uiEditors_Item_Clicked(object sender, ParamEditEventArgs e)
         {
             // ボタンのEnable/Disableの処理
-            int target = ((IParamEditorCollectionUI)uiEditors).IndexOf(e.Target);
+            int target = uiEditors.IndexOf(e.Target);
             this.UpdateButtonEnabled(target);
             OnItemClicked();
         }
@@ -257,7 +257,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         private void uiPane_DeleteItem(object sender, ParamEditEventArgs e)
         {
             // 削除の前に選択インデックスを取得
-            Int32[] indexlist = ((IParamEditorCollectionUI)uiEditors).SelectedIndices;
+            Int32[] indexlist = uiEditors.SelectedIndices;
             if (indexlist.Length == 0) return;
 
             // Only the first selected row is handled, even with multiple selection.
@@ -294,7 +294,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         // Up/Down ボタンをクリックした
         private void uiPane_SortItem(object sender, ParamEditSortEventArgs e)
         {
-            int[] indexlist = ((IParamEditorCollectionUI)uiEditors).SelectedIndices;
+            int[] indexlist = uiEditors.SelectedIndices;
             if (indexlist.Length < 1 ) return;
             int target = indexlist[0];
 
@@ -302,7 +302,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             if (e.Direction == 1 && target > 0)
             {
                 serviceParams.Move(serviceParams[target], -1);
-                ((IParamEditorCollectionUI)uiEditors).MoveTo(target, target - 1);
+                uiEditors.MoveTo(target, target - 1);
                 proxies.MoveTo(target, target - 1);
                 // enable/disable の状態を更新
                 this.UpdateButtonEnabled(target - 1);
@@ -312,7 +312,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             if (e.Direction == 2 && target < uiEditors.Count - 1)
             {
                 serviceParams.Move(serviceParams[target], 1);
-                ((IParamEditorCollectionUI)uiEditors).MoveTo(target, target + 1);
+                uiEditors.MoveTo(target, target + 1);
                 proxies.MoveTo(target, target + 1);
                 // enable/disable の状態を更新
                 this.UpdateButtonEnabled(target + 1);
@@ -322,7 +322,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         // Copyボタンをクリックした
         private void uiPane_CopyItem(object sender, EventArgs e)
         {
-            int[] indexlist = ((IParamEditorCollectionUI)uiEditors).SelectedIndices;
+            int[] indexlist = uiEditors.SelectedIndices;
             if (indexlist.Length < 1 ) return;
             int target = indexlist[0];
 
@@ -346,7 +346,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         // Pasteボタンをクリックした
         private void uiPane_PasteItem(object sender, EventArgs e)
         {
-            int[] indexlist = ((IParamEditorCollectionUI)uiEditors).SelectedIndices;
+            int[] indexlist = uiEditors.SelectedIndices;
             if (indexlist.Length == 0) return;
             int target = indexlist[0];
 
