@@ -161,18 +161,18 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         private int PasteItem(Int32 index)
         {
             // ServiceParams のプロパティの追加
-            IParameterDefinition sp = serviceParams.Insert(index + 1);
-            int duplicateSP = serviceParams.IndexOf(sp);
-            int destIndex = AddItem(new ApplicationTestParamProxy(sp));
+            IParameterDefinition duplicate = serviceParams.Insert(index + 1);
+            int duplicateIndex = serviceParams.IndexOf(duplicate);
+            int destIndex = AddItem(new ApplicationTestParamProxy(duplicate));
 
-            if (duplicateSP != destIndex)
+            if (duplicateIndex != destIndex)
             {
-                proxies.MoveTo(destIndex, duplicateSP);
-                uiEditors.MoveTo(destIndex, duplicateSP);
+                proxies.MoveTo(destIndex, duplicateIndex);
+                uiEditors.MoveTo(destIndex, duplicateIndex);
             }
             // The model's index is returned, not the appended one, so the caller selects the row
             // actually holding the copy.
-            return duplicateSP;
+            return duplicateIndex;
         }
 
         // 項目削除（以下の1種は削減）
