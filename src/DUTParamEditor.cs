@@ -434,11 +434,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			if (sender is TextBoxStringField) 
 			{
 				//<c>TextBoxStringField</c>でキャストしてください.
-				TextBoxStringField name = (TextBoxStringField)sender;
+				TextBoxStringField stringField = (TextBoxStringField)sender;
 
 				// Fields are matched by their Name string, so renaming a field in the designer
 				// breaks the menu switching.
-				if (this.textBox_Name.Name.Equals(name.Name))
+				if (this.textBox_Name.Name.Equals(stringField.Name))
 				{
 					// 名前フィールドフォーカス用メニュー制御のデリゲート配列
 					this.changeMenu
@@ -446,7 +446,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 						this.textBox_Name);
 				}
 
-				if (this.textBox_Description.Name.Equals(name.Name))
+				if (this.textBox_Description.Name.Equals(stringField.Name))
 				{
 					// 説明フィールドフォーカス用メニュー制御のデリゲート配列
 					this.changeMenu
@@ -484,10 +484,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			if (sender is TextBoxStringField) 
 			{
 				//<c>TextBoxStringField</c>でキャストしてください.
-				TextBoxStringField name = (TextBoxStringField)sender;
+				TextBoxStringField stringField = (TextBoxStringField)sender;
 
 				// Leaving any field puts the edit menu back in its initial state.
-				if (this.textBox_Name.Name.Equals(name.Name))
+				if (this.textBox_Name.Name.Equals(stringField.Name))
 				{
 					// 名前フィールド用メニュー制御のデリゲート配列
 					this.changeMenu
@@ -495,7 +495,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 						this.textBox_Name);
 				}
 
-				if (this.textBox_Description.Name.Equals(name.Name))
+				if (this.textBox_Description.Name.Equals(stringField.Name))
 				{
 					// 説明フィールド用メニュー制御のデリゲート配列
 					this.changeMenu
