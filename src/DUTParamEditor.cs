@@ -637,14 +637,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		private void radioButton_Selected_Click(object sender, EventArgs e)
 		{
 			this.OnItemClicked
-				(new ParamEditEventArgs((IParamEditorUI)this));
+				(new ParamEditEventArgs(this));
 		}
 
 
 		private void editor_Click(object sender, System.EventArgs e) 
 		{
 			this.OnItemClicked
-				(new ParamEditEventArgs((IParamEditorUI)this));
+				(new ParamEditEventArgs(this));
 		}
 
 		#endregion
