@@ -143,7 +143,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             else
             {
                 openFileDialog_Icon.FileName = string.Empty;
-                openFileDialog_Icon.InitialDirectory = GetDefalutIconPathName();
+                openFileDialog_Icon.InitialDirectory = GetDefaultIconPathName();
             }
 
             // The chosen path is only requested here; the text box changes once the controller has
@@ -175,7 +175,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
     /// C:\App\bin this yields C:\App\bin\..\Graphics\Icons, which is C:\App\Graphics\Icons.
     /// Path.Combine does not collapse the "..".
     /// </summary>
-    private static string GetDefalutIconPathName()
+    private static string GetDefaultIconPathName()
     {
       Assembly currentAssembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 
@@ -396,7 +396,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         else
         {
           openFileDialog_Icon.FileName = string.Empty;
-          openFileDialog_Icon.InitialDirectory = GetDefalutIconPathName();
+          openFileDialog_Icon.InitialDirectory = GetDefaultIconPathName();
         }
 
         if (openFileDialog_Icon.ShowDialog() == DialogResult.OK)
