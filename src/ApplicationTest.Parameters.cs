@@ -193,22 +193,22 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
       int[] indices = this.editors.SelectedIndices;
       if (indices.Length < 1)
         return;
-      int selector = indices[0];
+      int selected = indices[0];
       // Direction 1 moves the row up and direction 2 moves it down. Any other value, or a move
       // past either end, does nothing.
-      if (e.Direction == 1 && selector > 0)
+      if (e.Direction == 1 && selected > 0)
       {
         // Definitions and editors are always moved together so that editor i keeps showing
         // definition i.
-        this.definitions.Move(this.definitions[selector], -1);
-        this.editors.MoveTo(selector, selector - 1);
-        UpdateCollectionOperabilities(selector - 1);
+        this.definitions.Move(this.definitions[selected], -1);
+        this.editors.MoveTo(selected, selected - 1);
+        UpdateCollectionOperabilities(selected - 1);
       }
-      else if (e.Direction == 2 && selector < (this.editors.Count - 1))
+      else if (e.Direction == 2 && selected < (this.editors.Count - 1))
       {
-        this.definitions.Move(this.definitions[selector], 1);
-        this.editors.MoveTo(selector, selector + 1);
-        UpdateCollectionOperabilities(selector + 1);
+        this.definitions.Move(this.definitions[selected], 1);
+        this.editors.MoveTo(selected, selected + 1);
+        UpdateCollectionOperabilities(selected + 1);
       }
     }
     #endregion
