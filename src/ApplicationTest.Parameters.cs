@@ -410,9 +410,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
     public AnalysisParamEditorCollection()
     {
       InitializeComponent();
-      // Fallback is registered from the start, so HandleClick has a target even when nobody has
+      // Fallback is registered from the start, so itemClicked has a target even when nobody has
       // subscribed yet.
-      this.HandleClick = new ParamEditEventHandler(Fallback);
+      this.itemClicked = new ParamEditEventHandler(Fallback);
     }
     #endregion
 
@@ -437,13 +437,13 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
     #region ParamEditEventHandler
     public event ParamEditEventHandler Item_Clicked
     {
-      add { HandleClick = (ParamEditEventHandler)System.Delegate.Combine(HandleClick, value); }
-      remove { HandleClick = (ParamEditEventHandler)System.Delegate.Remove(HandleClick, value); }
+      add { itemClicked = (ParamEditEventHandler)System.Delegate.Combine(itemClicked, value); }
+      remove { itemClicked = (ParamEditEventHandler)System.Delegate.Remove(itemClicked, value); }
     }
 
     protected void OnItemClicked(ParamEditEventArgs e)
     {
-      HandleClick(this, e);
+      itemClicked(this, e);
     }
 
     private void HandleItemClicked(object sender, ParamEditEventArgs e)
@@ -456,7 +456,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
     }
 
     private static void Fallback(object sender, ParamEditEventArgs e) { }
-    private event ParamEditEventHandler HandleClick;
+    private event ParamEditEventHandler itemClicked;
 
     #region Disposing
     /// <summary>
