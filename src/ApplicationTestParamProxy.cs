@@ -130,12 +130,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				{
                     // Types are matched by descriptor name only, so a descriptor from another set
                     // is accepted as long as its name exists in paramIO.Types.
-                    IParameterType t = DescriptorFinder.Find(value.Name, types) as IParameterType;
-					if (t == null)
+                    IParameterType type = DescriptorFinder.Find(value.Name, types) as IParameterType;
+					if (type == null)
 					{
 						throw new ArgumentOutOfRangeException("value", "Specified value is not accepted as parameter type.");
 					}
-					paramIO.Type = t;
+					paramIO.Type = type;
 				}
 				// Changing the type can replace paramIO.Model with an object of another parameter
 				// kind, so the cached model, alignment and typed casts must be refreshed here;
