@@ -174,9 +174,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             onPasteItem(this,EventArgs.Empty);
         }
 
-        private void Items_Item_Clicked(object sender, ParamEditEventArgs target)
+        private void Items_Item_Clicked(object sender, ParamEditEventArgs e)
         {
-            this.OnItemClicked(target);
+            this.OnItemClicked(e);
         }
 
         /// <summary>
