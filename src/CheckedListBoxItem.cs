@@ -72,8 +72,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
         /// </summary>
         public int CompareTo(object obj) {
             if (obj is CheckedListBoxItem) {
-                CheckedListBoxItem speced = obj as CheckedListBoxItem;
-                return Descriptor.CompareTo(speced.Descriptor);
+                CheckedListBoxItem other = obj as CheckedListBoxItem;
+                return Descriptor.CompareTo(other.Descriptor);
             } else {
                 throw new ArgumentException("Specified object is not identical type.");
             }
