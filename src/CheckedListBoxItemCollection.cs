@@ -103,8 +103,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
             }
             // The check state goes through Items.Add and not CheckedListBoxItem.Checked, so the
             // item's own Checked flag stays false here.
-            int ret = listBox.Items.Add(new CheckedListBoxItem(argDescriptor), argSelected);
-            return ret;
+            return listBox.Items.Add(new CheckedListBoxItem(argDescriptor), argSelected);
         }
         /// <summary>
         /// The icon is dropped because this list shows no images.
@@ -237,7 +236,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
         private void listBox_ItemCheck(object sender, ItemCheckEventArgs e) {
             // Indeterminate counts as selected; only Unchecked maps to false.
-            bool check = (e.NewValue != CheckState.Unchecked) ? true : false;
+            bool check = e.NewValue != CheckState.Unchecked;
             // ItemCheck fires before the check state is stored, so handlers that read
             // CheckedIndices still see the old state; e.NewValue is the new one.
             OnSelectionChanged(new ItemSelectorEventArgs(this[e.Index].Descriptor, check));
