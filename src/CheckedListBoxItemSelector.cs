@@ -175,9 +175,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
                 bool check = checkedListBox.GetItemChecked(index);
                 checkedListBox.SetItemChecked(index, !check);
                 // at the same time generate  last of Event handler
-                EventArgs testEventArgs = new EventArgs();
                 if (onSelectIndexChanged != null) {
-                    onSelectIndexChanged(this, testEventArgs);
+                    onSelectIndexChanged(this, new EventArgs());
                 }
             }
         }
@@ -205,9 +204,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
             for (int i = 0; i < checkedListBox.Items.Count; i++) {
                 checkedListBox.SetItemChecked(i, true);
             }
-            EventArgs e = new EventArgs();
             if (onSelectIndexChanged != null) {
-                onSelectIndexChanged(this, e);
+                onSelectIndexChanged(this, new EventArgs());
             }
         }
 
@@ -215,9 +213,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
             for (int i = 0; i < checkedListBox.Items.Count; i++) {
                 checkedListBox.SetItemChecked(i, false);
             }
-            EventArgs e = new EventArgs();
             if (onSelectIndexChanged != null) {
-                onSelectIndexChanged(this, e);
+                onSelectIndexChanged(this, new EventArgs());
             }
         }
 
@@ -232,12 +229,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
         /// previous cursor even if a handler throws.
         /// </summary>
         void items_SelectionChanged(object sender, ItemSelectorEventArgs e) {
-            Cursor prevCurosr = Cursor.Current;
+            Cursor previousCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
             try {
                 OnSelectionChanged(e);
             } finally {
-                Cursor.Current = prevCurosr;
+                Cursor.Current = previousCursor;
             }
         }
         #region IDisposable Members
