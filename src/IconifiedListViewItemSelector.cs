@@ -155,24 +155,24 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				// and are mapped to overlay numbers 1, 2 and 3. Catalog icons therefore start at
 				// slot 3. Each shown item gets the slot its icon is appended to, so items and
 				// icons must be appended in step.
-				int iIndex = 0;
+				int imageIndex = 0;
 				listViewItems.LargeImageList.Images.Add(Resources.ApplicationLock32x32);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.LargeImageList.Handle, 0, 1);
 				listViewItems.SmallImageList.Images.Add(Resources.ApplicationLock16x16);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.SmallImageList.Handle, 0, 1);
-				iIndex++;
+				imageIndex++;
 
 				listViewItems.LargeImageList.Images.Add(Resources.ApplicationRead32x32);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.LargeImageList.Handle, 1, 2);
 				listViewItems.SmallImageList.Images.Add(Resources.ApplicationRead16x16);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.SmallImageList.Handle, 1, 2);
-				iIndex++;
+				imageIndex++;
 
                 listViewItems.LargeImageList.Images.Add(Resources.ApplicationLockRead32x32);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.LargeImageList.Handle, 2, 3);
 				listViewItems.SmallImageList.Images.Add(Resources.ApplicationLockRead16x16);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.SmallImageList.Handle, 2, 3);
-				iIndex++;
+				imageIndex++;
 
 				// A name is shown only if it contains every non-empty keyword, ignoring case. With
 				// "iv" and "sweep", "IV Sweep" is shown and "CV Sweep" is not. An empty array, or
@@ -193,7 +193,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 					{
 						{
 							IconifiedListViewItem item = new IconifiedListViewItem( catalogItem.Descriptor, false );
-							item.ImageIndex = iIndex;
+							item.ImageIndex = imageIndex;
 							item.PasswordLock = catalogItem.PasswordLock;
 							item.ReadOnly = catalogItem.ReadOnly;
 
@@ -222,7 +222,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 							{
 								IconifiedListViewItemSelector.ListViewOverlay( listViewItems.Items[listViewItems.Items.Count-1], 0 );
 							}
-							iIndex++;
+							imageIndex++;
 						}
 					}
 				}
@@ -233,7 +233,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 
 		public void FilterTest( string[] keywords )
 		{
-			Cursor c = Cursor.Current;
+			Cursor previousCursor = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 
 			this.keywords = keywords;
@@ -262,24 +262,24 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 					listViewItems.Columns.Add("Name", listViewItems.Width);
 				}
 
-				int iIndex = 0;
+				int imageIndex = 0;
 				listViewItems.LargeImageList.Images.Add(Resources.ApplicationLock32x32);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.LargeImageList.Handle, 0, 1);
 				listViewItems.SmallImageList.Images.Add(Resources.ApplicationLock16x16);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.SmallImageList.Handle, 0, 1);
-				iIndex++;
+				imageIndex++;
 
 				listViewItems.LargeImageList.Images.Add(Resources.ApplicationRead32x32);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.LargeImageList.Handle, 1, 2);
 				listViewItems.SmallImageList.Images.Add(Resources.ApplicationRead16x16);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.SmallImageList.Handle, 1, 2);
-				iIndex++;
+				imageIndex++;
 
                 listViewItems.LargeImageList.Images.Add(Resources.ApplicationLockRead32x32);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.LargeImageList.Handle, 2, 3);
 				listViewItems.SmallImageList.Images.Add(Resources.ApplicationLockRead16x16);
 				NativeMethods.ImageList_SetOverlayImage(listViewItems.SmallImageList.Handle, 2, 3);
-				iIndex++;
+				imageIndex++;
 
 				// Only the first keyword is used, as a case-sensitive regular expression, and it
 				// is built again for each catalog entry.
@@ -293,7 +293,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 							if ( new Regex( this.keywords[0] ).IsMatch( catalogItem.Descriptor.Name ) )
 							{
 								IconifiedListViewItem item = new IconifiedListViewItem( catalogItem.Descriptor, false );
-								item.ImageIndex = iIndex;
+								item.ImageIndex = imageIndex;
 								item.PasswordLock = catalogItem.PasswordLock;
 								item.ReadOnly = catalogItem.ReadOnly;
 								// Columns are added only in Details view with the find form off.
@@ -333,7 +333,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 								{
 									IconifiedListViewItemSelector.ListViewOverlay( listViewItems.Items[listViewItems.Items.Count-1], 0 );
 								}
-								iIndex++;
+								imageIndex++;
 							}
 						}
 						catch (ArgumentException)
@@ -349,7 +349,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 						DescriptorIconPair catalogItem = catalog[i];
 						{
 							IconifiedListViewItem item = new IconifiedListViewItem( catalogItem.Descriptor, false );
-							item.ImageIndex = iIndex;
+							item.ImageIndex = imageIndex;
 							item.PasswordLock = catalogItem.PasswordLock;
 							item.ReadOnly = catalogItem.ReadOnly;
 							if (listViewItems.View == View.Details &&
@@ -380,7 +380,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 							{
 								IconifiedListViewItemSelector.ListViewOverlay( listViewItems.Items[listViewItems.Items.Count-1], 0 );
 							}
-							iIndex++;
+							imageIndex++;
 						}
 					}
 				}
@@ -394,7 +394,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 					listViewItems.AutoResizeColumns( ColumnHeaderAutoResizeStyle.HeaderSize );
 				}
 				listViewItems.EndUpdate();
-				Cursor.Current = c;
+				Cursor.Current = previousCursor;
 			}
 		}
 
@@ -540,8 +540,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                     // Skips the pop-up when the selected item is scrolled out of view.
                     if (listRect.IntersectsWith(itemRect))
                     {
-                        Point itemLeftTopPoint = GetSelectFormLocation(listRect, itemRect);
-                        Point itemPoint = listViewItems.PointToScreen(itemLeftTopPoint);
+                        Point selectFormLocation = GetSelectFormLocation(listRect, itemRect);
+                        Point itemPoint = listViewItems.PointToScreen(selectFormLocation);
                         selectForm.Location = itemPoint;
                         selectForm.Description = item.Descriptor.Description;
                         selectForm.Owner = this.ParentForm;
@@ -608,14 +608,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		private void ParentForm_LocationChanged(object sender, System.EventArgs e)
 		{
             Rectangle listRect = listViewItems.Bounds;
-            Point itemLeftTopPoint = new Point(listRect.Right, listRect.Top);
+            Point selectFormLocation = new Point(listRect.Right, listRect.Top);
 
             if (listViewItems.SelectedItems.Count != 0)
             {
                 Rectangle itemRect = listViewItems.SelectedItems[0].Bounds;
-                itemLeftTopPoint = GetSelectFormLocation(listRect, itemRect);
+                selectFormLocation = GetSelectFormLocation(listRect, itemRect);
             }
-            Point pt = listViewItems.PointToScreen(itemLeftTopPoint);
+            Point pt = listViewItems.PointToScreen(selectFormLocation);
 			selectForm.Location = pt;
 		}
 
@@ -637,9 +637,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// <summary>
 		/// Only stores the keywords. The list changes at the next RenewItems or SetViewStyle.
 		/// </summary>
-		public void SetKeywords( string[] str )
+		public void SetKeywords( string[] keywords )
 		{
-			this.keywords = str;
+			this.keywords = keywords;
 		}
 
 		public void SelectAll()
@@ -709,10 +709,10 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		{
 			if (e.Button == MouseButtons.Right)
 			{
-				ListViewItem clickPoint =  listViewItems.GetItemAt( e.X, e.Y ); 
-				if (clickPoint != null) 
+				ListViewItem clickedItem =  listViewItems.GetItemAt( e.X, e.Y ); 
+				if (clickedItem != null) 
 				{
-					int clickIndex = items.IndexOf( clickPoint ) ;
+					int clickIndex = items.IndexOf( clickedItem ) ;
 					this.clickItem = items[ clickIndex ];
 				}
 				else
@@ -735,12 +735,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		public static void ListViewOverlay( ListViewItem listItem, uint overlayIndex ) 
 		{
-			LVITEM lviLock = new LVITEM();
-			lviLock.stateMask = 0x0F00;
-			lviLock.state = overlayIndex << 8;
+			LVITEM lvItem = new LVITEM();
+			lvItem.stateMask = 0x0F00;
+			lvItem.state = overlayIndex << 8;
 			// The item must already be in a ListView with a created handle, because its Index and
 			// the ListView handle are used directly.
-			NativeMethods.SendMessage( listItem.ListView.Handle, 0x102B, listItem.Index, ref lviLock );
+			NativeMethods.SendMessage( listItem.ListView.Handle, 0x102B, listItem.Index, ref lvItem );
 		}
 
 		/// <summary>
