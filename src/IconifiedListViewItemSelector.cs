@@ -75,7 +75,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		{
 			if (listViewItems.SelectedIndices.Count == 1)
 			{
-				IItemSelectorItem item = items[listViewItems.SelectedIndices[0]] as IItemSelectorItem;
+				IItemSelectorItem item = items[listViewItems.SelectedIndices[0]];
 				OnItemActivate( new ItemSelectorEventArgs( item.Descriptor ) );
 				selectForm.Hide();
 			}
@@ -541,8 +541,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                     if (listRect.IntersectsWith(itemRect))
                     {
                         Point selectFormLocation = GetSelectFormLocation(listRect, itemRect);
-                        Point itemPoint = listViewItems.PointToScreen(selectFormLocation);
-                        selectForm.Location = itemPoint;
+                        selectForm.Location = listViewItems.PointToScreen(selectFormLocation);
                         selectForm.Description = item.Descriptor.Description;
                         selectForm.Owner = this.ParentForm;
                         selectForm.Show();
@@ -615,8 +614,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 Rectangle itemRect = listViewItems.SelectedItems[0].Bounds;
                 selectFormLocation = GetSelectFormLocation(listRect, itemRect);
             }
-            Point pt = listViewItems.PointToScreen(selectFormLocation);
-			selectForm.Location = pt;
+            selectForm.Location = listViewItems.PointToScreen(selectFormLocation);
 		}
 
 		#endregion	// Control_event
@@ -712,8 +710,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				ListViewItem clickedItem =  listViewItems.GetItemAt( e.X, e.Y ); 
 				if (clickedItem != null) 
 				{
-					int clickIndex = items.IndexOf( clickedItem ) ;
-					this.clickItem = items[ clickIndex ];
+					this.clickItem = items[ items.IndexOf( clickedItem ) ];
 				}
 				else
 				{
