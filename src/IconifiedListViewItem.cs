@@ -33,8 +33,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
         if(this.ImageList != null) {
           // Each set adds another image to the shared ImageList, so setting the icon again and
           // again makes that list grow. With no ImageList the value is dropped.
-          int index = this.ImageList.Images.Add(value, Color.Empty);
-          this.ImageIndex = index;
+          this.ImageIndex = this.ImageList.Images.Add(value, Color.Empty);
         }
       }
     }
