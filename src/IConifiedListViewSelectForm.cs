@@ -31,10 +31,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
       this.Refresh(items);
     }
 		public IItemSelectorItem[] GetCurrentItems() {
-		  int n = this.areaOfInterestListView.Items.Count;
       // The array's runtime type is IconifiedListViewItem[]. Storing any other IItemSelectorItem
       // in it would throw ArrayTypeMismatchException.
-      IItemSelectorItem[] items =  new IconifiedListViewItem[n];
+      IItemSelectorItem[] items =  new IconifiedListViewItem[this.areaOfInterestListView.Items.Count];
 		  for(int i = 0; i < this.areaOfInterestListView.Items.Count; i++) {
 		    // Each item is rebuilt from its text alone, so only the name and check state come
 		    // back. Icons and the input descriptors do not.
