@@ -72,12 +72,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// <summary>
         /// 項目のビューモデルオブジェクトのインデックスを探索します.
         /// </summary>
-        /// <param name="argItem">項目.</param>
+        /// <param name="argDescriptor">項目.</param>
         /// <returns>
         /// 項目のビューモデルオブジェクトのインデックスです.
         /// 該当する項目が無い場合は-1を返します.
         /// </returns>
-        int IndexOf(IDescriptor argItem);
+        int IndexOf(IDescriptor argDescriptor);
 
 		/// <summary>
 		/// 指定された項目を削除します.
@@ -88,8 +88,8 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// <summary>
         /// 指定された項目を削除します.
         /// </summary>
-        /// <param name="argItem">削除対象の項目.</param>
-        void Remove(IDescriptor argItem);
+        /// <param name="argDescriptor">削除対象の項目.</param>
+        void Remove(IDescriptor argDescriptor);
 
 		/// <summary>
 		/// 指定した項目が含まれているかどうかが調べます.
@@ -104,11 +104,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         /// <summary>
         /// 指定した項目が含まれているかどうかが調べます.
         /// </summary>
-        /// <param name="argItem">探索対象となる項目.</param>
+        /// <param name="argDescriptor">探索対象となる項目.</param>
         /// <returns>
         /// 指定した項目が含まれているかどうか.
         /// </returns>
-        bool Contains(IDescriptor argItem);
+        bool Contains(IDescriptor argDescriptor);
 
 		/// <summary>
 		/// 全ての項目を削除します.
