@@ -151,14 +151,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       int nCategories = this.categories.Length;
       // Both selectors must be these concrete types; any other IItemSelectorUI fails this cast.
       CheckedListBoxItemSelector selector = (CheckedListBoxItemSelector)this.categorySelector;
-      CheckedListBoxItem[] cateItems = new CheckedListBoxItem[nCategories];
+      CheckedListBoxItem[] categoryItems = new CheckedListBoxItem[nCategories];
 
       for ( int i = 0; i < nCategories; i++ ) {
-        cateItems[i] = new CheckedListBoxItem ( this.categories[i] );
-        cateItems[i].Checked = this.categories[i].Enabled;
+        categoryItems[i] = new CheckedListBoxItem ( this.categories[i] );
+        categoryItems[i].Checked = this.categories[i].Enabled;
       }
 
-      selector.RenewItems ( cateItems );
+      selector.RenewItems ( categoryItems );
     }
 
     private void Categorize() {
