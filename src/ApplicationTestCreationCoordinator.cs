@@ -175,7 +175,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			IObjectGuiMediatorProvider[]		argPluginEditorProviders,
 			IObjectGuiMediatorProvider[]		argPluginGroupCoordinatorProviders,
 			IObjectGuiMediatorProvider[]		argPluginValueFieldProviders,
-			IParameterUIProvider				argParemterUIProvider,
+			IParameterUIProvider				argParameterUIProvider,
 			System.Drawing.Size					argParameterPaneSize) : base(argFixture)
 		{
 			// Only the fixture is required; the plugin provider arrays and the parameter UI
@@ -189,7 +189,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			pluginEditorProviders		= argPluginEditorProviders;
 			pluginGroupCoordinatorProviders = argPluginGroupCoordinatorProviders;
 			pluginValueFieldProviders   = argPluginValueFieldProviders;
-			parameterUIProvider			= argParemterUIProvider;
+			parameterUIProvider			= argParameterUIProvider;
 			parameterPaneSize			= argParameterPaneSize;
 			editors						= new ArrayList();
 			resources					= new ResourceManager(typeof(ApplicationTestCreationCoordinator));
@@ -444,11 +444,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             }
             catch (NlsException e)
             {
-                DialogResult validateAssertUniqueness = 
+                DialogResult overwriteAnswer = 
                     MessageBox.Show(e.Message + "\n\n" + resources.GetString("ApplicationTestDefinitionUpdateConfirmation.NlsMessage"),
                     resources.GetString("ApplicationTestDefinitionUpdateInstruction.NlsMessage"),
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                if (validateAssertUniqueness == System.Windows.Forms.DialogResult.OK)
+                if (overwriteAnswer == System.Windows.Forms.DialogResult.OK)
                 {
                     return true;
                 }
@@ -566,7 +566,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
                 TestCreationForm tcf = sender as TestCreationForm;
                 for (int i = 0; i < editors.Count; i++)	//Find the editor that use for designate editor closed
                 {
-                    ApplicationTestDefinitionEditor ed = editors[i] as ApplicationTestDefinitionEditor;;
+                    ApplicationTestDefinitionEditor ed = editors[i] as ApplicationTestDefinitionEditor;
                     if (tcf.EditorUI.Equals(ed.EditorUI))
                     {
                         // Teardown order: stop any execution, detach the debug handlers so the
