@@ -19,7 +19,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 
         private ApplicationTestDefinitionEditorUI gui;
 
-        private IObjectGuiMediatorProvider[] providers;
+        private IObjectGuiMediatorProvider[] pluginEditorProviders;
         private IObjectGuiMediatorProvider[] pluginGroupCoordinatorProviders;
         private IObjectGuiMediatorProvider[] pluginValueFieldProviders;
 
@@ -92,7 +92,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
             // they must be wired before any page can be shown.
             this.gui.TestContentsPageFocused += argUI_TestContentsPageFocused;
             this.gui.TestOutputPageFocused += argUI_TestOutputPageFocused;
-            this.providers = argPluginEditorProviders;
+            this.pluginEditorProviders = argPluginEditorProviders;
             this.pluginGroupCoordinatorProviders = argPluginGroupCoordinatorProviders;
             this.pluginValueFieldProviders = argPluginValueFieldProviders;
 
@@ -295,11 +295,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
                     // ユーザプリファレンスの情報によりエディタのレイアウトを決定。
                     if (userPreference.PreferenceData.General.EditorMainWindow.EditorMainWindowFixedLayout)
                     {
-                        programEditor = new ProgramEditor(this.definition.Procedure, this.providers, this.pluginGroupCoordinatorProviders);
+                        programEditor = new ProgramEditor(this.definition.Procedure, this.pluginEditorProviders, this.pluginGroupCoordinatorProviders);
                     }
                     else
                     {
-                        programEditor = new ProgramEditor2(this.definition.Procedure, this.providers, this.pluginGroupCoordinatorProviders, this.definition.Profile.Name);
+                        programEditor = new ProgramEditor2(this.definition.Procedure, this.pluginEditorProviders, this.pluginGroupCoordinatorProviders, this.definition.Profile.Name);
                     }
                     // 初めて制御ページに入った時に、あらためて
                     // 編集プログラムユーザコントロールを生成。
@@ -347,7 +347,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
             }
         }
 
-        private static void Fallback(object obj, ExecutionEventArgs e) {
+        private static void Fallback(object sender, ExecutionEventArgs e) {
             // 空実装。
         }
     }
