@@ -228,12 +228,12 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			menuEdit_Selection.Enabled = enable;
 			// Line and Block act as a radio pair, so exactly one of them is checked after a known
 			// mode.
-			if((string)"Line"==lineorBlock)
+			if("Line"==lineorBlock)
 			{
 				menuEdit_Line.Checked = enable;
 				menuEdit_Block.Checked = !enable;
 			}
-			if((string)"Block"==lineorBlock)
+			if("Block"==lineorBlock)
 			{
 				menuEdit_Line.Checked = !enable;
 				menuEdit_Block.Checked = enable;
@@ -327,11 +327,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// <param name="e"></param>
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
-			CloseReason cReason = e.CloseReason;
-
 			// Only user closing is cancelled while the console is busy; closing by the owner,
 			// shutdown or the task manager still goes through.
-			if (cReason == CloseReason.UserClosing && !close_enabled)
+			if (e.CloseReason == CloseReason.UserClosing && !close_enabled)
 				e.Cancel = true;
 
 			base.OnFormClosing(e);
@@ -374,15 +372,15 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// </summary>
 		void MonitorConsole()
 		{
-			bool status1 = true, status2 = true;
+			bool idlingCreatedNew = true, busyCreatedNew = true;
 
-			EventWaitHandle idlingNotifier = new EventWaitHandle(false, EventResetMode.ManualReset, "StaConsoleIdling", out status1);
-			EventWaitHandle busyNotifier = new EventWaitHandle(false, EventResetMode.ManualReset, "StaConsoleBusy", out status2);
+			EventWaitHandle idlingNotifier = new EventWaitHandle(false, EventResetMode.ManualReset, "StaConsoleIdling", out idlingCreatedNew);
+			EventWaitHandle busyNotifier = new EventWaitHandle(false, EventResetMode.ManualReset, "StaConsoleBusy", out busyCreatedNew);
 
 			// Both handles are opened by name; the out flag is true only when this call created
 			// the event, meaning no console had created it first. If either one was new, no
 			// console is running to signal it, so the thread gives up without touching the menus.
-			if (status1 || status2)
+			if (idlingCreatedNew || busyCreatedNew)
 			{ // events were newly created here, so no console owns them; must be closed
 				idlingNotifier.Close();
 				busyNotifier.Close();
@@ -616,7 +614,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// Clicking the mode already checked does nothing, so the definition editor is told only
 		/// about real changes.
 		/// </summary>
-		private void menuEdit_Lline_Click(object sender, EventArgs e)
+		private void menuEdit_Line_Click(object sender, EventArgs e)
 		{
 			if(null != definiEditMenu)
 			{
@@ -943,7 +941,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			this.menuEdit_Line.Name = "menuEdit_Line";
 			this.menuEdit_Line.Size = new System.Drawing.Size(152, 22);
 			this.menuEdit_Line.Text = "&Line";
-			this.menuEdit_Line.Click += new System.EventHandler(this.menuEdit_Lline_Click);
+			this.menuEdit_Line.Click += new System.EventHandler(this.menuEdit_Line_Click);
 			// 
 			// menuEdit_Block
 			// 
