@@ -43,7 +43,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 			propertyProviders.Add(new ALWaveformParamPropertyEditProvider(UI.ParamPropertyPane.ALWaveformPropertyUI));
 			
 			// UI のイベントのウォッチを開始する。
-			UI.ParamPropertyPane.ResourcePropertyUI.ResourceType_Changed += new EventHandler(DescProperty_ResourceType_Changed);
+			UI.ParamPropertyPane.ResourcePropertyUI.ResourceType_Changed += new EventHandler(ResourcePropertyUI_ResourceType_Changed);
 			UI.ParamPropertyPane.NumericPropertyUI.MinChanged += new EventHandler(NumPropertyUI_MinChanged);
 			UI.ParamPropertyPane.NumericPropertyUI.MaxChanged += new EventHandler(NumPropertyUI_MaxChanged);
 			UI.ParamPropertyPane.NumericPropertyUI.DigitsChanged += new EventHandler(NumPropertyUI_DigitsChanged);
@@ -145,7 +145,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
 				CurrentEditor.AssertVectorValueChange();
 		}
 
-		void DescProperty_ResourceType_Changed(object sender, EventArgs e) {
+		void ResourcePropertyUI_ResourceType_Changed(object sender, EventArgs e) {
 			if(CurrentEditor != null)
 				CurrentEditor.AssertResourceValueChange();
 		}
