@@ -53,7 +53,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             // dialog through this controller.
             if (gui is ALWaveformParamPropertyEditor)
             {
-                ((ALWaveformParamPropertyEditor)gui).ALWaveformResourceEditInvoked += new EventHandler(editor_ALWaveformeditorDialogInvoked);
+                ((ALWaveformParamPropertyEditor)gui).ALWaveformResourceEditInvoked += new EventHandler(editor_ALWaveformResourceEditInvoked);
             }
 
            
@@ -61,7 +61,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             this.messenger = new MessageDialog();
         }
 
-        public void editor_ALWaveformeditorDialogInvoked(object sender, System.EventArgs args)
+        public void editor_ALWaveformResourceEditInvoked(object sender, System.EventArgs args)
         {
             // Refresh builds a fresh dialog on every open, so edits cancelled before close never
             // carry over to the next open.

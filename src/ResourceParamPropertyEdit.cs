@@ -110,7 +110,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			// type.
 			resourceTypeEditController.Invoke();
 
-			(ui as ResourceParamPropertyEditor).NotifyResouceTypeChanged();
+			(ui as ResourceParamPropertyEditor).NotifyResourceTypeChanged();
 		}
 		#endregion
 	}
@@ -134,7 +134,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		#endregion
 
 		#region Public Methods
-		public void NotifyResouceTypeChanged()
+		public void NotifyResourceTypeChanged()
 		{
 			this.OnResourceTypeChanged( new EventArgs() );
 		}
