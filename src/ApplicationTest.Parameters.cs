@@ -196,7 +196,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
       int selected = indices[0];
       // Direction 1 moves the row up and direction 2 moves it down. Any other value, or a move
       // past either end, does nothing.
-      if (e.Direction == 1 && selected > 0)
+      if (e.Direction == ParamEditorDirection.Up && selected > 0)
       {
         // Definitions and editors are always moved together so that editor i keeps showing
         // definition i.
@@ -204,7 +204,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
         this.editors.MoveTo(selected, selected - 1);
         UpdateCollectionOperabilities(selected - 1);
       }
-      else if (e.Direction == 2 && selected < (this.editors.Count - 1))
+      else if (e.Direction == ParamEditorDirection.Down && selected < (this.editors.Count - 1))
       {
         this.definitions.Move(this.definitions[selected], 1);
         this.editors.MoveTo(selected, selected + 1);

@@ -299,7 +299,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             int target = indexlist[0];
 
             // ↑キーが押された
-            if (e.Direction == 1 && target > 0)
+            if (e.Direction == ParamEditorDirection.Up && target > 0)
             {
                 serviceParams.Move(serviceParams[target], -1);
                 uiEditors.MoveTo(target, target - 1);
@@ -309,7 +309,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             }
 
             // ↓キーが押された
-            if (e.Direction == 2 && target < uiEditors.Count - 1)
+            if (e.Direction == ParamEditorDirection.Down && target < uiEditors.Count - 1)
             {
                 serviceParams.Move(serviceParams[target], 1);
                 uiEditors.MoveTo(target, target + 1);

@@ -268,14 +268,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
             if (this.button_Up.Focused == true)
             {
                 ParamEditSortEventArgs args = new ParamEditSortEventArgs();
-                args.Direction = 1;
+                args.Direction = ParamEditorDirection.Up;
                 this.OnSortItem(args);
             }
 
             if (this.button_Down.Focused == true)
             {
                 ParamEditSortEventArgs args = new ParamEditSortEventArgs();
-                args.Direction = 2;
+                args.Direction = ParamEditorDirection.Down;
                 this.OnSortItem(args);
             }
 
