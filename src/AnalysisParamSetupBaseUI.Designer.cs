@@ -9,7 +9,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       base.Dispose(disposing);
     }
 
-    #region FE[_[ [N (hûuÓłď)
+    #region Component Designer generated code
     private void InitializeComponent() {
       this.label_Name = new System.Windows.Forms.Label();
       this.label_Unit = new System.Windows.Forms.Label();

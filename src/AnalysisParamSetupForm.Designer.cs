@@ -18,7 +18,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest {
       base.Dispose(disposing);
     }
 
-    #region fUCi[@^OFň
+    #region Windows Form Designer generated code
 
     private void InitializeComponent() {
       this.vectorSetupUI = new AnalysisParamVectorSetupUI();

@@ -165,9 +165,9 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			this.label_Ext.Left = left + this.editors.FieldLocations.ExtCheckBoxLeft;
 		}
 
-		private void Items_Item_Clicked(object sender, ParamEditEventArgs target)
+		private void Items_Item_Clicked(object sender, ParamEditEventArgs e)
 		{
-			this.OnItemClicked(target);
+			this.OnItemClicked(e);
 		}
 
 		private void editors_EditorAdded(object sender, ControlEventArgs e)
