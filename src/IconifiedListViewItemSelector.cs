@@ -737,7 +737,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			lvItem.state = overlayIndex << 8;
 			// The item must already be in a ListView with a created handle, because its Index and
 			// the ListView handle are used directly.
-			NativeMethods.SendMessage( listItem.ListView.Handle, 0x102B, listItem.Index, ref lvItem );
+			NativeMethods.SendMessage( listItem.ListView.Handle, NativeMethods.LVM_SETITEMSTATE, listItem.Index, ref lvItem );
 		}
 
 		/// <summary>

@@ -19,7 +19,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		[DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
 		private static extern IntPtr NativeSendMessage(IntPtr hWnd, int msg, int wParam, ref LVITEM lParam);
 
-		private const int LVM_SETITEMSTATE = 0x102B;
+		internal const int LVM_SETITEMSTATE = 0x102B;
 
 		// Off Windows: the image of each overlay number, per image list.
 		private static readonly Dictionary<IntPtr, Dictionary<int, int>> overlays = new Dictionary<IntPtr, Dictionary<int, int>>();
