@@ -551,19 +551,19 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 		/// The interface members route through the base Add/RemoveAt/MoveTo, which call the Impl
 		/// overrides.
 		/// </summary>
-		int IParamEditorCollectionUI.Add(ParamProxy e)
+		int IParamEditorCollectionUI.Add(ParamProxy argProxy)
 		{
-			return this.Add(e);
+			return this.Add(argProxy);
 		}
 
-		void IParamEditorCollectionUI.RemoveAt(int e)
+		void IParamEditorCollectionUI.RemoveAt(int argIndex)
 		{
-			this.RemoveAt(e);
+			this.RemoveAt(argIndex);
 		}
 
-		void IParamEditorCollectionUI.MoveTo(int e, int v)
+		void IParamEditorCollectionUI.MoveTo(int argSrcIndex, int argDstIndex)
 		{
-			this.MoveTo(e, v);
+			this.MoveTo(argSrcIndex, argDstIndex);
 		}
 		#endregion
     }
