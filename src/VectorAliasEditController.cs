@@ -333,20 +333,14 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 				// the model again.
 				if(completing.Cancel)
 				{
-					for(int i = 0; i < added.Count; i++)
-					{
-						proxy.RemoveValue(new Descriptor(((VectorAliasEditor)added[i]).Symbol));
-					}
+					RemoveAdded(added);
 					args.Cancel = true;
 				}
 			}
 			catch( NlsException nls )
 			{
 				//追加された行を削除する
-				for(int i = 0; i < added.Count; i++)
-				{
-					proxy.RemoveValue(new Descriptor(((VectorAliasEditor)added[i]).Symbol));
-				}
+				RemoveAdded(added);
 
 				messenger.Notify(nls);
 				args.Cancel = true;
@@ -354,13 +348,21 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			catch( Exception except )
 			{
 				//追加された行を削除する
-				for(int i = 0; i < added.Count; i++)
-				{
-					proxy.RemoveValue(new Descriptor(((VectorAliasEditor)added[i]).Symbol));
-				}
+				RemoveAdded(added);
 
 				messenger.Notify(except);
 				args.Cancel = true;
+			}
+		}
+
+		/// <summary>
+		/// Takes the rows that dialog_Closing added to the model out of it again.
+		/// </summary>
+		private void RemoveAdded(ArrayList added)
+		{
+			for(int i = 0; i < added.Count; i++)
+			{
+				proxy.RemoveValue(new Descriptor(((VectorAliasEditor)added[i]).Symbol));
 			}
 		}
 
