@@ -684,6 +684,11 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 					}
 				}
 			}
+			else
+			{
+				// A null property matches no panel, so every listed one is hidden.
+				foreach (ParamPropertyEditProvider editorProvider in this.List) editorProvider.InUse = false;
+			}
 
 			if (provider != null)
 			{
@@ -693,8 +698,7 @@ namespace Agilent.B1500.Test.Creation.ApplicationTest
 			}
 
 			// A null property, or no match, falls through to the default; the listed panels are
-			// hidden first, so only the default stays in use.
-			foreach (ParamPropertyEditProvider editorProvider in this.List) editorProvider.InUse = false;
+			// already hidden, so only the default stays in use.
 			if (this.defaultProvider != null)
 			{
 				// Bypass the Test Method
